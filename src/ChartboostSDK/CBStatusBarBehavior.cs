@@ -1,0 +1,13 @@
+namespace ChartboostSDK
+{
+	public enum CBStatusBarBehavior
+	{
+		/// <summary>
+		/// Ignore is zero, the default for an unset field.
+		/// </summary>
+		Ignore,
+		RespectButtons,
+		Respect
+	}
+
+}

@@ -1,0 +1,15 @@
+public enum DeathTypes : byte
+{
+	/// <summary>
+	/// None is zero, so an unset field defaults to no death.
+	/// </summary>
+	None,
+	BySword,
+	ByAxe,
+	ByBow,
+	ByFire,
+	ByTrap,
+	ByFireMass,
+	ByBurningHorseman,
+	Explosion
+}

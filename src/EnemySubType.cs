@@ -1,0 +1,13 @@
+public enum EnemySubType : byte
+{
+	/// <summary>
+	/// Infantry is zero, so an unset subtype defaults to it.
+	/// </summary>
+	Infantry,
+	Archer,
+	Trapper,
+	Horseman,
+	HorseArcher,
+	Mage,
+	HorseWarrior
+}

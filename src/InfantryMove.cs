@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class InfantryMove : MoveBase
+{
+	public override void Start()
+	{
+		base.Start();
+	}
+}

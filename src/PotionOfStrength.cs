@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Leaves its fields at their defaults and is not placed in Potions.
+/// </summary>
+public class PotionOfStrength : PotionData
+{
+	public PotionOfStrength()
+	{
+	}
+}
