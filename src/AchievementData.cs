@@ -39,10 +39,10 @@ public class AchievementData
         // lookups.
         m_ActiveAchievements = new int[3] { (int)GlobalVariables.AchievementTypes.PureArcher, 
                                                 (int)GlobalVariables.AchievementTypes.PureWarrior,
-                                                (int)GlobalVariables.AchievementTypes.EraserHead};
+                                                (int)GlobalVariables.AchievementTypes.SingleBehead1};
         m_ActiveAchievementsSet.Add((int)GlobalVariables.AchievementTypes.PureArcher);
         m_ActiveAchievementsSet.Add((int)GlobalVariables.AchievementTypes.PureWarrior);
-        m_ActiveAchievementsSet.Add((int)GlobalVariables.AchievementTypes.EraserHead);
+        m_ActiveAchievementsSet.Add((int)GlobalVariables.AchievementTypes.SingleBehead1);
 
         // One baseline per active achievement, at the same position as in m_ActiveAchievements.
         m_ActiveAchievementStartValues = new float[m_ActiveAchievements.Length];

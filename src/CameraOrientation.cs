@@ -145,7 +145,7 @@ public class CameraOrientation : MonoBehaviour
 						Tile[] _Tiles = FindObjectsOfType<Tile>();
 						foreach(Tile _Tile in _Tiles)
 						{
-							if(_Tile.m_TileType == Tile.TileTypes.StartTile)
+							if(_Tile.m_TileType == TileTypes.StartTile)
 							{
 								m_GateAnimation = _Tile.transform.GetComponentInChildren<Animation>();
 								break;

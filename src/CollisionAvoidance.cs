@@ -113,9 +113,9 @@ public class CollisionAvoidance : MonoBehaviour
             return;
         }
 
-        for(int t = 0; t < ObjectPool.m_ActiveFreezeStorm.Count; t++)
+        foreach(FreezeStorm freezeStorm in ObjectPool.m_ActiveFreezeStorm)
         {
-            if((MY_TRANSFORM.position - ObjectPool.m_ActiveFreezeStorm[t].transform.position).sqrMagnitude <= ObjectPool.m_ActiveFreezeStorm[t].m_Radius * ObjectPool.m_ActiveFreezeStorm[t].m_Radius)
+            if((MY_TRANSFORM.position - freezeStorm.transform.position).sqrMagnitude <= freezeStorm.m_Radius * freezeStorm.m_Radius)
             {
                 if(m_FreezeBase.m_IsActive == false)
                 {
@@ -150,9 +150,9 @@ public class CollisionAvoidance : MonoBehaviour
             return;
         }
 
-        for (int t = 0; t < ObjectPool.m_ActiveFires.Count; t++)
+        foreach (Fire fire in ObjectPool.m_ActiveFires)
         {
-            if ((MY_TRANSFORM.position - ObjectPool.m_ActiveFires[t].transform.position).sqrMagnitude <= ObjectPool.m_ActiveFires[t].m_Radius * ObjectPool.m_ActiveFires[t].m_Radius)
+            if ((MY_TRANSFORM.position - fire.transform.position).sqrMagnitude <= fire.m_Radius * fire.m_Radius)
             {
                 m_EnemyBase.m_DeathType = DeathTypes.ByFireMass;
                 GameStatistics.KillByFireMassCount++;
@@ -177,11 +177,11 @@ public class CollisionAvoidance : MonoBehaviour
             return;
         }
 
-        for(int t = 0; t < ObjectPool.m_ActiveFireBalls.Count; t++)
+        foreach(FireBall fireBall in ObjectPool.m_ActiveFireBalls)
         {
             // Unlike fires, m_FireBallRadius and m_ReachDistance are compared directly against
             // squared distance, so they must be stored as squared values.
-            if((MY_TRANSFORM.position - ObjectPool.m_ActiveFireBalls[t].transform.position).sqrMagnitude <= ObjectPool.m_ActiveFireBalls[t].m_FireBallRadius && ObjectPool.m_ActiveFireBalls[t].m_IsPoolingStarted == false)
+            if((MY_TRANSFORM.position - fireBall.transform.position).sqrMagnitude <= fireBall.m_FireBallRadius && fireBall.m_IsPoolingStarted == false)
             {
                 m_EnemyBase.m_DeathType = DeathTypes.ByFire;
                 GameStatistics.KillByFireCount++;
@@ -204,14 +204,14 @@ public class CollisionAvoidance : MonoBehaviour
             return;
         }
 
-        for (int t = 0; t < ObjectPool.m_ActiveTraps.Count; t++)
+        foreach (Trap trap in ObjectPool.m_ActiveTraps)
         {
-            if ((MY_TRANSFORM.position - ObjectPool.m_ActiveTraps[t].transform.position).sqrMagnitude <= ObjectPool.m_ActiveTraps[t].m_ReachDistance && ObjectPool.m_ActiveTraps[t].m_IsActive == true)
+            if ((MY_TRANSFORM.position - trap.transform.position).sqrMagnitude <= trap.m_ReachDistance && trap.m_IsActive == true)
             {
                 // An enemy moving forward ignores traps behind its next waypoint; the break stops
                 // the whole scan rather than skipping to the next trap.
                 if(m_EnemyBase.m_IsMovingForwardDirection == true && 
-                    ObjectPool.m_ActiveTraps[t].m_WP.m_SortingNumber < m_EnemyBase.m_NextWP.m_SortingNumber)
+                    trap.m_WP.m_SortingNumber < m_EnemyBase.m_NextWP.m_SortingNumber)
                 {
                     break;
                 }

@@ -9,5 +9,7 @@ public enum EnemySubType : byte
 	Horseman,
 	HorseArcher,
 	Mage,
-	HorseWarrior
+	HorseWarrior,
+	// Count of the subtypes above, for arrays indexed by subtype.
+	NumberOfSubsEnemyTypes
 }

@@ -4,5 +4,10 @@
 public enum EnemyType : byte
 {
 	FootUnit,
-	MountedUnit
+	MountedUnit,
+	// Older names kept by some callers: Normal and Warrior are the foot and mounted units (same values);
+	// Monster (giants, beasts) has no enemy in this game.
+	Monster,
+	Normal = FootUnit,
+	Warrior = MountedUnit
 }

@@ -55,6 +55,11 @@ public static class GlobalVariables
 	public enum PotionTypes : byte											{ EnhancedPotionOfMagicShield, EnhancedPotionOfHealing, EnhancedPotionOfFiremass, EnhancedPotionOfFreeze, EnhancedPotionOfLightningHorseman, PotionOfResurrection };
 	public enum RandomEventTypes : byte										{ Normal, Boost, Reduce };
 	public enum BoostableReducableObjectTypes : byte						{ Enemy, Powerup, Damage };
+	// Int forms of the two enums above, for the int fields m_RandomEventType and m_BoostableObjectType, under the names
+	// StartGameUI, MissionStartUI and Runner use. In BoostableObjectTypes, Enemy is the enemy damage boost (Damage).
+	public static class RandomEventType { public const int None = (int)RandomEventTypes.Normal, Bonus = (int)RandomEventTypes.Boost, Trap = (int)RandomEventTypes.Reduce; }
+	public static class BoostableObjectType { public const int Enemy = (int)BoostableReducableObjectTypes.Enemy, EnemyDamage = (int)BoostableReducableObjectTypes.Damage; }
+	public static class BoostableObjectTypes { public const int EnemyCount = (int)BoostableReducableObjectTypes.Enemy, Enemy = (int)BoostableReducableObjectTypes.Damage; }
 
 	public static float m_AnimationSpeedFactor = 2f;
 	public static float m_GlobalSpeedFactor = 3f;
@@ -110,9 +115,9 @@ public static class GlobalVariables
 
 	/// <summary>
 	/// Members can only be appended safely. Inserting one renumbers every later state, including
-	/// Missions.
+	/// Missions. Playing is never entered (StateManager returns on it); None and Null name the initial Start.
 	/// </summary>
-	public enum GameStates : byte											{ Start, StartAnimation, Continue, Tutorial, Pause, WaitingResurrection, Restart, ReturnMainMenu, GameOver, PlayerDeath, GameOverMenu, LoadingGame, MainMenu, Transition, MissionComplete, MissionFail, MissionResult, MissionResultMenu, Missions };
+	public enum GameStates : byte											{ Start, StartAnimation, Continue, Tutorial, Pause, WaitingResurrection, Restart, ReturnMainMenu, GameOver, PlayerDeath, GameOverMenu, LoadingGame, MainMenu, Transition, MissionComplete, MissionFail, MissionResult, MissionResultMenu, Missions, Playing, None = Start, Null = Start };
 	public static GameStates m_CurrentGameState = GameStates.Start;
 
 	public static bool m_IsPoolObjectsInitialized = false;
@@ -253,9 +258,11 @@ public static class GlobalVariables
 	/// share one goal, such as TotalRun1 to TotalRun4, so a type's number cannot be used directly
 	/// as a goal.
 	/// </summary>
-	public enum AchievementGoal : byte										{ TotalRun, SingleRun, TotalKill, SingleKill, TotalBehead, SingleBehead, TotalScore, SingleScore, ReachLevel, BuyItem, SpellLevel, Combo, JustFireDamage, DontKillInfantry, DontKillArcher, DontKillTrapper, DontKillHorseman, JustArrowDamage, PureWarrior, DontUseMeleeWeapon, PureArcher, FireballSpecialist, LightningSpecialist, JustObstacleDamage, JustTrapDamage, JustInfantryDamage, JustHorsemanDamage, JustHorseWarriorDamage, DontTakeAnyPowerup };
+	public enum AchievementGoal : byte										{ TotalRun, SingleRun, TotalKill, SingleKill, TotalBehead, SingleBehead, TotalScore, SingleScore, ReachLevel, BuyItem, SpellLevel, Combo, JustFireDamage, DontKillInfantry, DontKillArcher, DontKillTrapper, DontKillHorseman, JustArrowDamage, PureWarrior, DontUseMeleeWeapon, PureArcher, FireballSpecialist, LightningSpecialist, JustObstacleDamage, JustTrapDamage, JustInfantryDamage, JustHorsemanDamage, JustHorseWarriorDamage, DontTakeAnyPowerup, TotalDistance = TotalRun };
 	public enum AchievementRewardType : byte								{ None, Coin, Gem };
-	public enum AchievementStates : byte									{ Hidden, RevealNotSended, RevealSended, CompleteNotSended, CompleteSended };
+	public enum AchievementStates : byte									{ Hidden, RevealNotSended, RevealSended, CompleteNotSended, CompleteSended, None = Hidden };
+	// Enemy kinds named by the "don't kill" achievements; the values index GameStatistics.m_KilledEnemies like EnemySubType.
+	public enum Faction : byte												{ Infantry = (byte)EnemySubType.Infantry, Archer = (byte)EnemySubType.Archer, Trapper = (byte)EnemySubType.Trapper, Horseman = (byte)EnemySubType.Horseman };
 	/// <summary>
 	/// Tiers are numbered consecutively within each group. Adding a tier anywhere except just
 	/// before None shifts the number of every later achievement.

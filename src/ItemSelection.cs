@@ -104,7 +104,7 @@ public class ItemSelection : MonoBehaviour
         m_CreatedHorse = (Instantiate(GlobalVariables.m_SelectedHorseArmor.gameObject) as GameObject).transform;
         m_RiderHorse = m_CreatedHorse.GetComponent<RiderHorse>();
 
-        if (GlobalVariables.m_SelectedHorseArmorData.m_ArmorType == GlobalVariables.HorseArmorTypes.NoHorseArmor)
+        if (GlobalVariables.m_SelectedHorseArmorData.m_ArmorType == GlobalVariables.HorseArmorTypes.Saddle)
         {
            // Each texture array is indexed by the horse type as an int, so it needs one entry per
            // horse type in enum order. Setting sharedMaterial changes the material for every

@@ -7,5 +7,15 @@ public enum MapEntryType : byte
 	Enemy,
 	Fireball,
 	Trap,
-	Obstacle
+	Obstacle,
+	None = Empty
+}
+
+/// <summary>
+/// Int forms of the road map slot values (EnemyBase.m_RoadMap is an int array): OPEN is an empty
+/// slot, FULL one held by an enemy; other values are hazards.
+/// </summary>
+public static class RoadMap
+{
+	public const int OPEN = (int)MapEntryType.Empty, FULL = (int)MapEntryType.Enemy;
 }

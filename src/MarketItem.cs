@@ -343,9 +343,9 @@ public class MarketItem : MonoBehaviour {
 			m_ItemName.gameObject.SetActive(true);
 			m_ItemInfo.gameObject.SetActive(true);
 			
-			// For arrows, the item index doubles as the MiscItemsList value, so the set order must
+			// For arrows, the item index doubles as the MiscItemTypes value, so the set order must
 			// match that enum.
-			if (GlobalVariables.m_AllData.m_PlayerData.m_CurrentArrow == (GlobalVariables.MiscItemsList) m_ItemIndex)
+			if (GlobalVariables.m_AllData.m_PlayerData.m_CurrentArrow == (GlobalVariables.MiscItemTypes) m_ItemIndex)
 			{
 				if (m_ItemIndex == 0)
 				{

@@ -57,8 +57,9 @@ public class MissionHeightAdvantage : MissionBase
 	public override void Execute ()
 	{
 		// Each subtype is cast to int and used as an index into the kill array, so every listed
-		// subtype has to stay within that array's length.
-		m_CurrentKill = GameStatistics.m_KilledEnemies [(int)EnemySubType.Archer] + GameStatistics.m_KilledEnemies [(int)EnemySubType.CursedArcher] + GameStatistics.m_KilledEnemies [(int)EnemySubType.FireMass] + GameStatistics.m_KilledEnemies [(int)EnemySubType.HorseArcher];
+		// subtype has to stay within that array's length. The ranged enemies of this game (an older
+		// list also named CursedArcher; its FireMass caster is the Mage).
+		m_CurrentKill = GameStatistics.m_KilledEnemies [(int)EnemySubType.Archer] + GameStatistics.m_KilledEnemies [(int)EnemySubType.Mage] + GameStatistics.m_KilledEnemies [(int)EnemySubType.HorseArcher];
 
 		if (m_CurrentKill >= m_ReqKill) {
 			MissionComplete();
@@ -316,7 +317,8 @@ public class MissionPassingTheGuards : MissionBase
 
 	public override void Execute ()
 	{
-		m_CurrentKill = GameStatistics.m_KilledEnemies [(int)EnemySubType.Footman] + GameStatistics.m_KilledEnemies [(int)EnemySubType.FootKnight] + GameStatistics.m_KilledEnemies [(int)EnemySubType.Turk];
+		// The foot guards (an older subtype list named Footman, FootKnight and Turk) are this game's Infantry.
+		m_CurrentKill = GameStatistics.m_KilledEnemies [(int)EnemySubType.Infantry];
 
 		if (m_CurrentKill >= m_ReqKill) {
 			MissionComplete();

@@ -141,7 +141,7 @@ public class MissionStartUI : MonoBehaviour
     void ShowRandomEvents()
     {
         // Container stays visible for an Enemy damage boost even when no random event type is set.
-        if (GlobalVariables.m_RandomEventType == GlobalVariables.RandomEventTypes.None && GlobalVariables.m_BoostableObjectType != GlobalVariables.BoostableObjectTypes.Enemy)
+        if (GlobalVariables.m_RandomEventType == GlobalVariables.RandomEventType.None && GlobalVariables.m_BoostableObjectType != GlobalVariables.BoostableObjectTypes.Enemy)
         {
             m_RandomEventContainer.SetActive(false);
         }
@@ -165,13 +165,13 @@ public class MissionStartUI : MonoBehaviour
             {
                 m_RandomEventContainer.SetActive(true);
 
-                // If the event type is neither Increase nor Decrease the text stays empty and the
+                // If the event type is neither Bonus nor Trap the text stays empty and the
                 // Replace below has nothing to fill.
-                if (GlobalVariables.m_RandomEventType == GlobalVariables.RandomEventTypes.Increase)
+                if (GlobalVariables.m_RandomEventType == GlobalVariables.RandomEventType.Bonus)
                 {
                     allEventInfo = LocalizationManager.GetLocalizedText(LocalizationManager.LocalizationKeys.StartGameUI_CountIncrease.ToString());
                 }
-                else if (GlobalVariables.m_RandomEventType == GlobalVariables.RandomEventTypes.Decrease)
+                else if (GlobalVariables.m_RandomEventType == GlobalVariables.RandomEventType.Trap)
                 {
                     allEventInfo = LocalizationManager.GetLocalizedText(LocalizationManager.LocalizationKeys.StartGameUI_CountDecrease.ToString());
                 }

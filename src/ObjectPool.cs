@@ -189,18 +189,18 @@ public static class ObjectPool
         // below throw.
         _Obstacles = new HashSet<Obstacle>[9];
 
-        _Obstacles[(int)(ObstacleTypes.HORIZONTAL_LONG_1)] = _ObstacleHorizontalLong1Pool;
-        _Obstacles[(int)(ObstacleTypes.HORIZONTAL_LONG_2)] = _ObstacleHorizontalLong2Pool;
-        _Obstacles[(int)(ObstacleTypes.HORIZONTAL_SHORT_1)] = _ObstacleHorizontalShort1Pool;
-        _Obstacles[(int)(ObstacleTypes.HORIZONTAL_SHORT_2)] = _ObstacleHorizontalShort2Pool;
+        _Obstacles[(int)(ObstacleTypes.HorizontalLong1)] = _ObstacleHorizontalLong1Pool;
+        _Obstacles[(int)(ObstacleTypes.HorizontalLong2)] = _ObstacleHorizontalLong2Pool;
+        _Obstacles[(int)(ObstacleTypes.HorizontalShort1)] = _ObstacleHorizontalShort1Pool;
+        _Obstacles[(int)(ObstacleTypes.HorizontalShort2)] = _ObstacleHorizontalShort2Pool;
 
-        _Obstacles[(int)(ObstacleTypes.VERTICAL_LONG)] = _ObstacleVerticalLongPool;
-        _Obstacles[(int)(ObstacleTypes.VERTICAL_SHORT)] = _ObstacleVerticalShortPool;
+        _Obstacles[(int)(ObstacleTypes.VerticalLong)] = _ObstacleVerticalLongPool;
+        _Obstacles[(int)(ObstacleTypes.VerticleShort)] = _ObstacleVerticalShortPool;
 
-        _Obstacles[(int)(ObstacleTypes.LONG_SHORT_63)] = _ObstacleLongShortPool;
-        _Obstacles[(int)(ObstacleTypes.SHORT_LONG_46)] = _ObstacleShortLongPool;
+        _Obstacles[(int)(ObstacleTypes.LongShort)] = _ObstacleLongShortPool;
+        _Obstacles[(int)(ObstacleTypes.ShortLong)] = _ObstacleShortLongPool;
 
-        _Obstacles[(int)(ObstacleTypes.SHORT_SHORT_SHORT_333)] = _ObstacleShortShortShort;
+        _Obstacles[(int)(ObstacleTypes.ShortShortShort)] = _ObstacleShortShortShort;
         // INITIALIZE LAND OBSTACLE POOLS ==> END
 
     }
@@ -247,11 +247,11 @@ public static class ObjectPool
 
         m_Spells = new HashSet<SpellBase>[5];
 
-        m_Spells[(int)(GlobalVariables.SpellTypes.MAGIC_SHIELD)] = m_MagicShieldSPool;
-        m_Spells[(int)(GlobalVariables.SpellTypes.HEALING)] = m_HealingPool;
-        m_Spells[(int)(GlobalVariables.SpellTypes.FEAR)] = m_FearPool;
-        m_Spells[(int)(GlobalVariables.SpellTypes.FREEZE)] = m_FreezePoll;
-        m_Spells[(int)(GlobalVariables.SpellTypes.BURNING_HORSEMAN)] = m_BurningHorsemanPool;
+        m_Spells[(int)(GlobalVariables.SpellTypes.MagicShield)] = m_MagicShieldSPool;
+        m_Spells[(int)(GlobalVariables.SpellTypes.Healing)] = m_HealingPool;
+        m_Spells[(int)(GlobalVariables.SpellTypes.FireMass)] = m_FearPool;
+        m_Spells[(int)(GlobalVariables.SpellTypes.Freeze)] = m_FreezePoll;
+        m_Spells[(int)(GlobalVariables.SpellTypes.LightningHorseman)] = m_BurningHorsemanPool;
     }
 
     
@@ -284,25 +284,25 @@ public static class ObjectPool
 
         m_Tiles = new HashSet<Tile>[System.Enum.GetNames(typeof(TileTypes)).Length];
 
-        m_Tiles[(int)(TileTypes.STARTING)] = _StartPool;
-        m_Tiles[(int)(TileTypes.FOREST_1)] = _Forest1Pool;
-        m_Tiles[(int)(TileTypes.FOREST_2)] = _Forest2Pool;
-        m_Tiles[(int)(TileTypes.FOREST_3)] = _Forest3Pool;
-        m_Tiles[(int)(TileTypes.FOREST_4)] = _Forest4Pool;
-        m_Tiles[(int)(TileTypes.FOREST_CLIFF)] = _ForestCliffPool;
-        m_Tiles[(int)(TileTypes.CLIFF_FOREST)] = _CliffForestPool;
-        m_Tiles[(int)(TileTypes.CLIFF_1)] = _Cliff1Pool;
-        m_Tiles[(int)(TileTypes.CLIFF_2)] = _Cliff2Pool;
-        m_Tiles[(int)(TileTypes.CLIFF_3)] = _Cliff3Pool;
-        m_Tiles[(int)(TileTypes.CLIFF_4)] = _Cliff4Pool;
-        m_Tiles[(int)(TileTypes.CLIFF_VILLAGE)] = _CliffVillagePool;
-        m_Tiles[(int)(TileTypes.VILLAGE_CLIFF)] = _VillageCliffPool;
-        m_Tiles[(int)(TileTypes.VILLAGE_1)] = _Village1Pool;
-        m_Tiles[(int)(TileTypes.VILLAGE_2)] = _Village2Pool;
-        m_Tiles[(int)(TileTypes.VILLAGE_3)] = _Village3Pool;
-        m_Tiles[(int)(TileTypes.VILLAGE_4)] = _Village4Pool;
-        m_Tiles[(int)(TileTypes.VILLAGE_FOREST)] = _VillageForestPool;
-        m_Tiles[(int)(TileTypes.FOREST_VILLAGE)] = _ForestVillagePool;
+        m_Tiles[(int)(TileTypes.StartTile)] = _StartPool;
+        m_Tiles[(int)(TileTypes.Forest1)] = _Forest1Pool;
+        m_Tiles[(int)(TileTypes.Forest2)] = _Forest2Pool;
+        m_Tiles[(int)(TileTypes.Forest3)] = _Forest3Pool;
+        m_Tiles[(int)(TileTypes.Forest4)] = _Forest4Pool;
+        m_Tiles[(int)(TileTypes.ForestCliff)] = _ForestCliffPool;
+        m_Tiles[(int)(TileTypes.CliffForest)] = _CliffForestPool;
+        m_Tiles[(int)(TileTypes.Cliff1)] = _Cliff1Pool;
+        m_Tiles[(int)(TileTypes.Cliff2)] = _Cliff2Pool;
+        m_Tiles[(int)(TileTypes.Cliff3)] = _Cliff3Pool;
+        m_Tiles[(int)(TileTypes.Cliff4)] = _Cliff4Pool;
+        m_Tiles[(int)(TileTypes.CliffVillage)] = _CliffVillagePool;
+        m_Tiles[(int)(TileTypes.VillageCliff)] = _VillageCliffPool;
+        m_Tiles[(int)(TileTypes.Village1)] = _Village1Pool;
+        m_Tiles[(int)(TileTypes.Village2)] = _Village2Pool;
+        m_Tiles[(int)(TileTypes.Village3)] = _Village3Pool;
+        m_Tiles[(int)(TileTypes.Village4)] = _Village4Pool;
+        m_Tiles[(int)(TileTypes.VillageForest)] = _VillageForestPool;
+        m_Tiles[(int)(TileTypes.ForestVillage)] = _ForestVillagePool;
     }
 
     /// <summary>

@@ -147,7 +147,9 @@ public class Obstacle : MonoBehaviour
             return;
         }
 
-        if ( m_IsChildObject == false )
+        // A single that a multi-obstacle took while being pooled at creation is never placed (m_WP unset) and loses
+        // m_IsChildObject in OnDisable; only a placed obstacle can tell whether the player has passed it.
+        if ( m_IsChildObject == false && m_WP != null )
         {
             if ( CheckPlayerPassed() )
             {

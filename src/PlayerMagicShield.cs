@@ -59,7 +59,7 @@ public class PlayerMagicShield : SpellExecutionBase
 	/// </summary>
 	public override void Reset (SpellLevelValue slv)
 	{
-        if (GlobalVariables.m_CurrentWeaponData.m_SpecialAbilityTypes[0] == GlobalVariables.SpecialAbilityTypes.EnhancedMagicShield)
+        if (GlobalVariables.m_CurrentWeaponData.m_SpecialAbilityTypes[0] == GlobalVariables.WeaponSpecialAbilityTypes.MagicShield)
         {
             slv = GlobalVariables.m_AllData.m_Equipments.m_Spells.m_Spells[0].GetSpellLevel(GlobalVariables.m_AllData.m_Equipments.m_Spells.m_Spells[0].m_CurrentSpellLevel + 1);
         }

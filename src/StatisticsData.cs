@@ -54,9 +54,10 @@ public class StatisticsData
     public StatisticsData()
     {
         // These replace the field-initializer arrays with arrays sized by the enums' count members
-        // rather than by their name counts, so the initializer lengths are never used.
+        // rather than by their name counts, so the initializer lengths are never used. SpellTypes.None
+        // is last, so its value is the number of spells.
         m_TotalKilledEnemies = new int[(int)(EnemySubType.NumberOfSubsEnemyTypes)];
-        m_TotalUsedSpell = new int[(int)(GlobalVariables.SpellTypes.NumberOfSpellTypes)];
+        m_TotalUsedSpell = new int[(int)(GlobalVariables.SpellTypes.None)];
     }
     
     

@@ -1,0 +1,48 @@
+// Stand-in for the Heyzap ads SDK's HZBannerAd; only what src/ calls. No network:
+// show answers "loaded" once per banner; destroy removes it.
+using UnityEngine;
+
+public class HZBannerAd : MonoBehaviour
+{
+	public delegate void AdDisplayListener(string state, string tag);
+
+	public const string POSITION_TOP = "top";
+	public const string POSITION_BOTTOM = "bottom";
+
+	private static AdDisplayListener s_Listener;
+	private static string s_ShownPosition;
+
+	public static void setDisplayListener(AdDisplayListener listener)
+	{
+		s_Listener = listener;
+	}
+
+	// A banner already on screen stays where it is, as in the SDK.
+	public static void show(string position)
+	{
+		if (!HeyzapAds.s_Started)
+		{
+			Raise("error");
+			return;
+		}
+		if (s_ShownPosition != null)
+		{
+			return;
+		}
+		s_ShownPosition = position;
+		Raise("loaded");
+	}
+
+	public static void destroy()
+	{
+		s_ShownPosition = null;
+	}
+
+	private static void Raise(string state)
+	{
+		if (s_Listener != null)
+		{
+			s_Listener(state, HeyzapAds.DefaultTag);
+		}
+	}
+}
