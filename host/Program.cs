@@ -1,0 +1,161 @@
+// The start: does the Unity player's part and no more. It registers a builder for each scene, loads the first scene
+// and runs frames, taking the player's input as typed lines (standard input, or the file named on the command line):
+//   frames N                 run N frames (30 a second)
+//   tap Type.Method [n] [arg] call the handler a button's onClick would call, on the n-th active Type (from 1, in screen order);
+//                            a property instead of a method is set to arg (a slider dragged to a value)
+//   tap Name                 tap the active object of that name (NGUI's OnClick: a toggle flips, a button runs onClick)
+//   touch X Y | drag X1 Y1 X2 Y2 [frames] | key K | tilt X Y Z
+//   screen                   print the scene, the game state and every active label, toggle and slider
+//   restart                  end the program and start it again on the rest of the input (saved data kept)
+//   quit
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+public static class Program
+{
+	public static int Main(string[] args)
+	{
+		TextReader input = args.Length > 0 ? new StreamReader(args[0]) : Console.In;
+		Start();
+		string line;
+		while ((line = input.ReadLine()) != null)
+		{
+			if (line.Trim() == "restart") return Restart(input);
+			string output = Command(line);
+			if (output == null) break;
+			if (output.Length > 0) Console.WriteLine(output);
+		}
+		return 0;
+	}
+
+	/// <summary>A new run of this program fed the rest of the input, as a player closing and reopening the game.</summary>
+	static int Restart(TextReader input)
+	{
+		string self = Environment.ProcessPath;
+		System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo(self) { RedirectStandardInput = true, UseShellExecute = false };
+		if (System.IO.Path.GetFileNameWithoutExtension(self) == "dotnet") start.ArgumentList.Add(typeof(Program).Assembly.Location);
+		Console.Out.Flush();
+		using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(start))
+		{
+			process.StandardInput.Write(input.ReadToEnd());
+			process.StandardInput.Close();
+			process.WaitForExit();
+			return process.ExitCode;
+		}
+	}
+
+	/// <summary>Registers the scenes and loads the first one, as the player does at launch.</summary>
+	public static void Start()
+	{
+		EngineHost.Reset();
+		Scenes.Register();
+		Application.LoadLevel(GlobalVariables.m_MainMenuSceneName);
+	}
+
+	/// <summary>Carries out one typed line; returns what it prints, or null to stop.</summary>
+	public static string Command(string line)
+	{
+		string[] words = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0 || words[0].StartsWith("#")) return "";
+		switch (words[0])
+		{
+			case "frames": EngineHost.RunFrames(words.Length > 1 ? int.Parse(words[1]) : 1); return "";
+			case "tap": return Tap(words[1], words.Length > 2 ? int.Parse(words[2]) : 1, words.Length > 3 ? words[3] : null);
+			case "touch": Touches(new Vector2(float.Parse(words[1]), float.Parse(words[2])), new Vector2(float.Parse(words[1]), float.Parse(words[2])), 1); return "";
+			case "drag":
+				Touches(new Vector2(float.Parse(words[1]), float.Parse(words[2])), new Vector2(float.Parse(words[3]), float.Parse(words[4])), words.Length > 5 ? int.Parse(words[5]) : 4);
+				return "";
+			case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1])); EngineHost.Frame(); return "";
+			case "tilt": Input.acceleration = new Vector3(float.Parse(words[1]), float.Parse(words[2]), float.Parse(words[3])); return "";
+			case "screen": return Screen();
+			case "quit": return null;
+			default: return "unknown command: " + words[0];
+		}
+	}
+
+	/// <summary>A finger put down at one point, moved over the frames to another and lifted.</summary>
+	static void Touches(Vector2 from, Vector2 to, int frames)
+	{
+		Vector2 last = from;
+		for (int i = 0; i <= frames + 1; i++)
+		{
+			float t = frames == 0 ? 1f : Mathf.Clamp01((float)(i - 1) / frames);
+			Vector2 at = i == 0 ? from : Vector2.Lerp(from, to, t);
+			TouchPhase phase = i == 0 ? TouchPhase.Began : i == frames + 1 ? TouchPhase.Ended : at == last ? TouchPhase.Stationary : TouchPhase.Moved;
+			Input.SetTouches(new Touch { fingerId = 0, position = at, deltaPosition = at - last, deltaTime = EngineHost.FrameSeconds, tapCount = 1, phase = phase });
+			last = at;
+			EngineHost.Frame();
+		}
+	}
+
+	static string Tap(string handler, int index, string argument)
+	{
+		int dot = handler.LastIndexOf('.');
+		if (dot < 0)
+		{
+			GameObject tapped = GameObject.Find(handler);
+			if (tapped == null) return "no active " + handler;
+			tapped.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			EngineHost.Frame();
+			return "";
+		}
+		Type type = typeof(GlobalVariables).Assembly.GetType(handler.Substring(0, dot)) ?? typeof(Object).Assembly.GetType(handler.Substring(0, dot));
+		if (type == null) return "no type " + handler.Substring(0, dot);
+		Component[] found = InOrder(Object.FindObjectsOfType(type).Cast<Component>()).ToArray();
+		if (found.Length < index) return "no active " + type.Name + " #" + index;
+		MonoBehaviour target = (MonoBehaviour)found[index - 1];
+		MethodInfo method = type.GetMethod(handler.Substring(dot + 1), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+		PropertyInfo property = type.GetProperty(handler.Substring(dot + 1));
+		if (method != null)
+		{
+			object result;
+			try { result = method.Invoke(target, method.GetParameters().Select(p => Convert.ChangeType(argument, p.ParameterType)).ToArray()); }
+			catch (TargetInvocationException e) { EngineHost.Errors.Add(e.InnerException); return "Error: " + handler + ": " + e.InnerException; }
+			if (result is IEnumerator routine) target.StartCoroutine(routine);
+		}
+		else if (property != null) property.SetValue(target, Convert.ChangeType(argument, property.PropertyType, System.Globalization.CultureInfo.InvariantCulture));
+		else return "no handler " + handler;
+		EngineHost.Frame();
+		return "";
+	}
+
+	/// <summary>The printed screen: scene, state, and the text of every active label, toggle and slider.</summary>
+	public static string Screen()
+	{
+		List<string> lines = new List<string>
+		{
+			"scene: " + EngineHost.LoadedLevelName + "  state: " + GlobalVariables.m_CurrentGameState
+		};
+		if (GlobalVariables.m_AllData != null)
+		{
+			Inventory inventory = GlobalVariables.m_AllData.m_PlayerData.m_Inventory;
+			lines.Add("coins: " + inventory.m_Coins + "  gems: " + inventory.m_Gems + "  level: " + GlobalVariables.m_AllData.m_PlayerData.m_Level);
+		}
+		foreach (UILabel label in InOrder(Object.FindObjectsOfType<UILabel>()))
+			if (label.enabled && !string.IsNullOrEmpty(label.text))
+				lines.Add("  " + Path(label.transform) + ": " + label.text.Replace("\n", " / "));
+		foreach (UIToggle toggle in InOrder(Object.FindObjectsOfType<UIToggle>())) lines.Add("  " + Path(toggle.transform) + ": " + (toggle.value ? "[x]" : "[ ]"));
+		foreach (UISlider slider in InOrder(Object.FindObjectsOfType<UISlider>())) lines.Add("  " + Path(slider.transform) + ": " + slider.value.ToString("0.00"));
+		return string.Join(Environment.NewLine, lines);
+	}
+
+	/// <summary>Objects in the order the player sees them: object tree by object tree, then down each tree (a grid's cells in turn).</summary>
+	static IEnumerable<T> InOrder<T>(IEnumerable<T> objects) where T : Component
+	{
+		List<Transform> roots = objects.Select(o => o.transform.root).Distinct().ToList();
+		return objects.OrderBy(o => roots.IndexOf(o.transform.root)).ThenBy(o => Order(o.transform), StringComparer.Ordinal);
+	}
+
+	static string Order(Transform t)
+	{
+		return t.parent == null ? "" : Order(t.parent) + "/" + Enumerable.Range(0, t.parent.childCount).First(i => t.parent.GetChild(i) == t).ToString("D4");
+	}
+
+	static string Path(Transform t) { return t.parent == null ? t.name : Path(t.parent) + "/" + t.name; }
+}

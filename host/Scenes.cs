@@ -1,0 +1,66 @@
+// The scenes, built in code as the Unity player loads them from the build: each builder creates the GameObjects and the
+// project's components the scene holds and sets the inspector fields the jobs read. Art is a blank placeholder.
+using System;
+using System.Collections;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+public static partial class Scenes
+{
+	public static void Register()
+	{
+		EngineHost.RegisterScene(GlobalVariables.m_MainMenuSceneName, MainMenu);
+		EngineHost.RegisterScene(GlobalVariables.m_TransitionSceneName, Transition);
+		EngineHost.RegisterScene(GlobalVariables.m_MissionSceneName, Missions);
+		EngineHost.RegisterScene(GlobalVariables.m_FpsCheckSceneName, FpsCheck);
+		EngineHost.RegisterScene(GlobalVariables.m_GameSceneName, Game);
+	}
+
+	/// <summary>A GameObject under a parent, with components.</summary>
+	static GameObject Node(string name, Transform parent, params Type[] components)
+	{
+		GameObject go = new GameObject(name, components);
+		if (parent != null) go.transform.SetParent(parent, false);
+		return go;
+	}
+
+	/// <summary>A GameObject under a parent with one component, which is returned.</summary>
+	static T Add<T>(string name, Transform parent) where T : Component { return Node(name, parent, typeof(T)).GetComponent<T>(); }
+
+	/// <summary>A prefab: built like scene objects but kept as an asset that only Instantiate brings to life.</summary>
+	static GameObject Prefab(string name, params Type[] components) { return EngineHost.MakePrefab(Node(name, null, components)); }
+
+	/// <summary>
+	/// Fills each inspector field of the component that the builder left empty: a widget, sound or other engine component
+	/// field gets a placeholder child of its own holding that component, a GameObject field an empty child. References to
+	/// the project's own components stay as the builder set them. An array or string left null is empty, as Unity's
+	/// serialization leaves it.
+	/// </summary>
+	static T Wire<T>(T component) where T : Component
+	{
+		for (Type type = component.GetType(); type != typeof(MonoBehaviour) && type != null; type = type.BaseType)
+			foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+			{
+				object value = field.GetValue(component);
+				if (value != null && (!(value is Object) || (Object)value != null)) continue;
+				if (field.FieldType.IsArray) field.SetValue(component, Array.CreateInstance(field.FieldType.GetElementType(), 0));
+				else if (field.FieldType == typeof(string)) field.SetValue(component, "");
+				else if (field.FieldType == typeof(SoundFx)) field.SetValue(component, Node(field.Name, component.transform, typeof(AudioSource), typeof(SoundFx)).GetComponent<SoundFx>());
+				else if (field.FieldType == typeof(GameObject)) field.SetValue(component, Node(field.Name, component.transform));
+				else if (typeof(Component).IsAssignableFrom(field.FieldType) && !field.FieldType.IsAbstract && field.FieldType != typeof(Transform)
+					&& field.FieldType.Assembly == typeof(Object).Assembly)
+					field.SetValue(component, Node(field.Name, component.transform, field.FieldType).GetComponent(field.FieldType));
+				else if (field.FieldType == typeof(Transform)) field.SetValue(component, Node(field.Name, component.transform).transform);
+			}
+		return component;
+	}
+
+	/// <summary>Wires every project component under a root (see Wire).</summary>
+	static void WireAll(GameObject root)
+	{
+		foreach (MonoBehaviour mb in root.GetComponentsInChildren<MonoBehaviour>(true).ToArray())
+			if (mb.GetType().Assembly == typeof(GlobalVariables).Assembly) Wire(mb);
+	}
+}
