@@ -1,4 +1,4 @@
-// The menu scenes: MainMenu (menu, market, character, settings, start-game and achievement windows), FpsCheck,
+// The menu scenes: MainMenu (menu, market, character, settings, start-game, achievement, in-app and alert windows), FpsCheck,
 // Transition and Missions, each with the objects and inspector fields the menu jobs read. Art is a blank placeholder;
 // Wire fills the widget fields.
 using System;
@@ -103,6 +103,26 @@ public static partial class Scenes
 		achievementWindow.m_ComplAchPrefab = Prefab("CompletedAchievement", typeof(CompletedAchievement));
 		WireAll(achievementWindow.m_ComplAchPrefab);
 
+		// The in-app window: one pack per InAppItemType, each with its buy button; and the alert, left active so
+		// its Awake registers it (it hides itself).
+		InAppUI inApp = Add<InAppUI>("InAppUI", ui);
+		inApp.m_MainUIGO = main.gameObject;
+		inApp.m_Items = Enum.GetValues(typeof(GlobalVariables.InAppItemType)).Cast<GlobalVariables.InAppItemType>().Select(type =>
+		{
+			InAppItem pack = Add<InAppItem>(type.ToString(), inApp.transform);
+			pack.m_InAppItemType = type;
+			pack.m_ItemName = Label("Name", pack.transform, "");
+			pack.m_ItemInfo = Label("Info", pack.transform, "");
+			Button("BuyButton", pack.transform, "Buy");
+			return pack;
+		}).ToArray();
+		AlertUI alert = Add<AlertUI>("AlertUI", ui);
+		alert.m_TitleLabel = Label("Title", alert.transform, "");
+		alert.m_MessageLabel = Label("Message", alert.transform, "");
+		alert.m_ConfirmButton = Button("ConfirmButton", alert.transform, "OK");
+		alert.m_CloseButton = Button("CloseButton", alert.transform, "Close");
+
+		main.m_InAppUIGO = inApp.gameObject;
 		main.m_ScreenFade = fade;
 		main.m_MainCamera = camera.gameObject;
 		main.m_MainUIGO = main.gameObject;

@@ -1,10 +1,10 @@
 // Stand-in for Prime31's GoogleIAB (Google Play in-app billing plugin); only what src/ calls.
-// No network, no store: the inventory always holds no purchases unless a test sets TestAnswersPaid.
+// No network, no store: a purchase is never paid and the inventory holds no purchases, unless a test sets TestAnswersPaid.
 using System.Collections.Generic;
 
 public static class GoogleIAB
 {
-	// For tests only: when true the store answers that every queried product is paid.
+	// For tests only: when true the store answers that every queried or bought product is paid.
 	// Default false; nothing in src/ or host/ may set it.
 	public static bool TestAnswersPaid;
 
@@ -34,5 +34,17 @@ public static class GoogleIAB
 			}
 		}
 		GoogleIABManager.OnQueryInventorySucceeded(purchases, skuInfos);
+	}
+
+	// Answers through GoogleIABManager's events: unpaid (purchase failed, Google Play's response 6, an error)
+	// unless a test set TestAnswersPaid.
+	public static void purchaseProduct(string sku)
+	{
+		if (!s_Initialized)
+			GoogleIABManager.OnPurchaseFailed("Billing is not initialized", 6);
+		else if (TestAnswersPaid)
+			GoogleIABManager.OnPurchaseSucceeded(new GooglePurchase(sku));
+		else
+			GoogleIABManager.OnPurchaseFailed("The payment was not made", 6);
 	}
 }

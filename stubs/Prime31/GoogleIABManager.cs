@@ -1,5 +1,5 @@
-// Stand-in for Prime31's GoogleIABManager (the billing plugin's events); only the answer to
-// GoogleIAB.queryInventory, which src/ calls.
+// Stand-in for Prime31's GoogleIABManager (the billing plugin's events); only the answers to
+// GoogleIAB.queryInventory and GoogleIAB.purchaseProduct, which src/ calls.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -8,6 +8,9 @@ public class GoogleIABManager : MonoBehaviour
 {
 	public static event Action<List<GooglePurchase>, List<GoogleSkuInfo>> queryInventorySucceededEvent;
 	public static event Action<string> queryInventoryFailedEvent;
+	public static event Action<GooglePurchase> purchaseSucceededEvent;
+	// The error text and the billing response code (-1005 when the player backed out).
+	public static event Action<string, int> purchaseFailedEvent;
 
 	internal static void OnQueryInventorySucceeded(List<GooglePurchase> purchases, List<GoogleSkuInfo> skus)
 	{
@@ -17,5 +20,15 @@ public class GoogleIABManager : MonoBehaviour
 	internal static void OnQueryInventoryFailed(string error)
 	{
 		if (queryInventoryFailedEvent != null) queryInventoryFailedEvent(error);
+	}
+
+	internal static void OnPurchaseSucceeded(GooglePurchase purchase)
+	{
+		if (purchaseSucceededEvent != null) purchaseSucceededEvent(purchase);
+	}
+
+	internal static void OnPurchaseFailed(string error, int response)
+	{
+		if (purchaseFailedEvent != null) purchaseFailedEvent(error, response);
 	}
 }
