@@ -91,6 +91,7 @@ public static partial class Scenes
 		AssetCreator assets = Add<AssetCreator>("AssetCreator", managers.transform);
 		PoolPrefabs(assets, spawner2, runnerType);
 		GameManager gameManager = Add<GameManager>("GameManager", managers.transform);
+		gameManager.m_ItemSelection = RiderItems();
 		AchievementManager achievements = Add<AchievementManager>("AchievementManager", managers.transform);
 		Add<SwordTrailManager>("SwordTrailManager", managers.transform);
 		PauseManager pauseManager = Add<PauseManager>("PauseManager", managers.transform);
@@ -173,6 +174,7 @@ public static partial class Scenes
 		GameCoinDoublerAd doubler = Add<GameCoinDoublerAd>("CoinDoublerAd", ui);
 		doubler.m_GameManager = gameManager; doubler.m_GameOverMenu = gameOver; doubler.m_MissionResultMenu = missionResult;
 		doubler.m_LevelUpPopUpContainer = gameOver.m_LblLevelUpPopupContainer;
+		// Left active: AlertUI's Awake registers AlertUI.Instance and hides the window.
 		AlertUI alert = Add<AlertUI>("AlertUI", ui);
 		alert.m_CoinDoublerAd = doubler;
 
@@ -186,7 +188,6 @@ public static partial class Scenes
 		pause.gameObject.SetActive(false);
 		gameOver.gameObject.SetActive(false);
 		missionResult.gameObject.SetActive(false);
-		alert.gameObject.SetActive(false);
 		tutorial.m_TutorialUIGO.SetActive(false);
 		GlobalVariables.m_CurrentGameState = GlobalVariables.GameStates.StartAnimation;
 	}
@@ -217,10 +218,12 @@ public static partial class Scenes
 		+ "Trap.MY_TRANSFORM FireBall.m_TargetWPTransform FixedTimeArrow.m_TrailTransform FixedTimeArrow.m_PlayerTransform BloodEmitter.m_VirtualParent "
 		+ "HeadBloodEmitter.m_VirtualParent Arrow.m_TargetEnemyTransform Arrow.m_TargetSymbolTransform Arrow.m_PlayerTransform Arrow.m_TrailTransform").Split(' '));
 
-	/// <summary>Wires a built tree (see Wire), leaving empty the fields the code fills in itself, and gives unset arrays their empty value.</summary>
+	/// <summary>Wires a built tree (see Wire), each sound with its source, leaving empty the fields the code fills in itself, and gives unset arrays their empty value.</summary>
 	static void Fill(GameObject root)
 	{
 		WireAll(root);
+		foreach (SoundFx sound in root.GetComponentsInChildren<SoundFx>(true))
+			if (sound.GetComponent<AudioSource>() == null) sound.gameObject.AddComponent<AudioSource>();
 		foreach (MonoBehaviour mb in root.GetComponentsInChildren<MonoBehaviour>(true).Where(mb => mb.GetType().Assembly == typeof(GlobalVariables).Assembly))
 			for (Type type = mb.GetType(); type != typeof(MonoBehaviour) && type != null; type = type.BaseType)
 				foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))

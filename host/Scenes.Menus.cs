@@ -181,9 +181,18 @@ public static partial class Scenes
 			horse.m_TailTransparent.renderer.sharedMaterial = new Material("");
 			return horse.transform;
 		});
-		items.m_Swords = Prefabs<GlobalVariables.SwordTypes>(name => Prefab(name).transform);
-		items.m_Axes = Prefabs<GlobalVariables.AxeTypes>(name => Prefab(name).transform);
-		items.m_Bows = Prefabs<GlobalVariables.BowTypes>(name => Prefab(name).transform);
+		items.m_Swords = Prefabs<GlobalVariables.SwordTypes>(MeleeWeapon);
+		items.m_Axes = Prefabs<GlobalVariables.AxeTypes>(MeleeWeapon);
+		items.m_Bows = Prefabs<GlobalVariables.BowTypes>(name =>
+		{
+			BowAnimationEvent bow = Prefab(name, typeof(Animation), typeof(BowAnimationEvent)).GetComponent<BowAnimationEvent>();
+			bow.m_BowAnimation = bow.animation;
+			bow.m_ArrowNode = Node("ArrowNode", bow.transform).transform;
+			bow.m_VisualArrow = Node("VisualArrow", bow.transform).transform;
+			bow.m_BowString = Node("String", bow.transform).transform;
+			Sounds(Wire(bow).gameObject);
+			return bow.transform;
+		});
 		Func<Texture[]> textures = () => Enumerable.Range(0, 5).Select(i => (Texture)new Texture2D(4, 4)).ToArray();
 		items.m_HorsesNoArmor = textures();
 		items.m_HorsesLeather = textures();
@@ -192,6 +201,17 @@ public static partial class Scenes
 		items.m_HorsesFullPlate = textures();
 		items.m_HorseColors = Enumerable.Repeat(Color.white, 5).ToArray();
 		return items;
+	}
+
+	/// <summary>A sword or axe: its trail, edge and sounds.</summary>
+	static Transform MeleeWeapon(string name)
+	{
+		WeaponNodes nodes = Prefab(name, typeof(WeaponNodes)).GetComponent<WeaponNodes>();
+		nodes.m_TrailNode = Node("Trail", nodes.transform, typeof(MeshFilter), typeof(SwordTrail)).transform;
+		nodes.m_EdgeNode = Node("Edge", nodes.transform).transform;
+		nodes.m_EdgeNode.localPosition = new Vector3(0f, 1f, 0f);
+		Sounds(Wire(nodes).gameObject);
+		return nodes.transform;
 	}
 
 	/// <summary>One prefab per member of an item enum, None left out.</summary>

@@ -11,6 +11,7 @@ public class GameManager : MonoBehaviour
 	public int m_EarnedCoin;
 	public int m_ScorePerCoin = 10;
 	public float m_DeathWaitTime = 2f;
+	public ItemSelection m_ItemSelection;
 
 	private bool _IsCoinCredited;
 	private bool _IsRunCredited;
@@ -23,6 +24,10 @@ public class GameManager : MonoBehaviour
 	{
 		GlobalVariables.m_SceneType = GlobalVariables.SceneTypes.Game;
 		GlobalVariables.m_CurrentGameState = GlobalVariables.GameStates.StartAnimation;
+		// The scene's own item selection builds the equipped rider, as MainMenuManager's does in the menu; outside the
+		// menu ItemSelection waits for this call.
+		GlobalVariables.m_ItemSelection = m_ItemSelection;
+		m_ItemSelection.CreateRider();
 	}
 
 	void Start()

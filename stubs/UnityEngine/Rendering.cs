@@ -161,6 +161,7 @@ namespace UnityEngine
 		readonly int m_Width, m_Height;
 
 		public Texture2D(int width, int height) { m_Width = width; m_Height = height; }
+		internal Texture2D() : this(1, 1) {}
 
 		public int width { get { return m_Width; } }
 		public int height { get { return m_Height; } }
