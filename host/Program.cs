@@ -79,19 +79,28 @@ public static class Program
 		}
 	}
 
+	// The last tap, as the device counts taps: one begun soon after it at about the same place is the next tap of a double tap.
+	static float s_LastTapTime = -1f;
+	static Vector2 s_LastTapAt;
+	static int s_LastTapCount;
+
 	/// <summary>A finger put down at one point, moved over the frames to another and lifted.</summary>
 	static void Touches(Vector2 from, Vector2 to, int frames)
 	{
+		int tapCount = s_LastTapTime >= 0f && Time.realtimeSinceStartup - s_LastTapTime <= 0.3f && (from - s_LastTapAt).sqrMagnitude < 1600f ? s_LastTapCount + 1 : 1;
 		Vector2 last = from;
 		for (int i = 0; i <= frames + 1; i++)
 		{
 			float t = frames == 0 ? 1f : Mathf.Clamp01((float)(i - 1) / frames);
 			Vector2 at = i == 0 ? from : Vector2.Lerp(from, to, t);
 			TouchPhase phase = i == 0 ? TouchPhase.Began : i == frames + 1 ? TouchPhase.Ended : at == last ? TouchPhase.Stationary : TouchPhase.Moved;
-			Input.SetTouches(new Touch { fingerId = 0, position = at, deltaPosition = at - last, deltaTime = EngineHost.FrameSeconds, tapCount = 1, phase = phase });
+			Input.SetTouches(new Touch { fingerId = 0, position = at, deltaPosition = at - last, deltaTime = EngineHost.FrameSeconds, tapCount = tapCount, phase = phase });
 			last = at;
 			EngineHost.Frame();
 		}
+		s_LastTapTime = from == to ? Time.realtimeSinceStartup : -1f;
+		s_LastTapAt = to;
+		s_LastTapCount = tapCount;
 	}
 
 	static string Tap(string handler, int index, string argument)
@@ -137,6 +146,21 @@ public static class Program
 			Inventory inventory = GlobalVariables.m_AllData.m_PlayerData.m_Inventory;
 			lines.Add("coins: " + inventory.m_Coins + "  gems: " + inventory.m_Gems + "  level: " + GlobalVariables.m_AllData.m_PlayerData.m_Level);
 		}
+		// In a run, what the rider shows: its action and weapon, the health and mana bars, where it rides and whether it is in the air.
+		Runner runner = GlobalVariables.m_Runner;
+		PlayerController rider = GlobalVariables.m_PlayerController;
+		if (EngineHost.LoadedLevelName == GlobalVariables.m_GameSceneName && runner != null && rider != null && rider.m_PreviousWP != null)
+			lines.Add("rider: " + runner.m_RunnerState + " " + GlobalVariables.m_CurrentWeaponData.m_WeaponType + "  health: " + runner.Health + "  mana: " + (int)runner.Mana
+				+ (runner.m_CurrentSpell != null && runner.m_CurrentSpell.enabled ? "  spell: " + runner.m_CurrentSpell.name : "")
+				+ "  at: " + rider.m_PreviousWP.parent.name + "/" + rider.m_PreviousWP.name + "  across: " + rider.m_PositionOnRoadWith.ToString("0.00")
+				+ (rider.m_IsPlayerGrounded ? "" : "  in the air"));
+		// The enemies the rider can see ahead or beside it: kind, side and how far.
+		if (runner != null)
+			foreach (EnemyBase enemy in Object.FindObjectsOfType<EnemyBase>().Where(e => e.m_IsEnemyAlive))
+			{
+				Vector3 at = runner.transform.InverseTransformPoint(enemy.transform.position);
+				if (at.z > -5f && at.z < 60f) lines.Add("  enemy: " + enemy.m_EnemySubType + (at.x < 0f ? " left " : " right ") + at.magnitude.ToString("0"));
+			}
 		foreach (UILabel label in InOrder(Object.FindObjectsOfType<UILabel>()))
 			if (label.enabled && !string.IsNullOrEmpty(label.text))
 				lines.Add("  " + Path(label.transform) + ": " + label.text.Replace("\n", " / "));

@@ -31,7 +31,8 @@ public static partial class Scenes
 		player.GetComponent<BoxCollider>().size = new Vector3(1.5f, 3f, 3f);
 		player.GetComponent<BoxCollider>().center = new Vector3(0f, 1.5f, 0f);
 		Runner runner = player.GetComponent<Runner>();
-		runner.m_Knight = Node("Knight", player.transform, typeof(Animation)).transform;
+		runner.m_Knight = Node("Knight", player.transform, typeof(Animation), typeof(RiderAnimationSetup)).transform;
+		Node("CustomInputManager", null, typeof(CustomInputManager));
 		runner.m_RiderIdle = "Idle";
 		runner.m_Camera = mainCamera;
 		runner.m_EnemyLayerMask = TargetMask;
@@ -40,6 +41,7 @@ public static partial class Scenes
 		runner.m_WeaponPathAnimation.playAutomatically = false;
 		runner.m_WeaponPathLeft = Trigger<WeaponPath>("PathLeft", runner.m_WeaponPathAnimation.transform, SwordLayer, new Vector3(-2f, 1.5f, 2f), new Vector3(4f, 3f, 4f));
 		runner.m_WeaponPathRight = Trigger<WeaponPath>("PathRight", runner.m_WeaponPathAnimation.transform, SwordLayer, new Vector3(2f, 1.5f, 2f), new Vector3(4f, 3f, 4f));
+		player.AddComponent<SwordSweep>().m_Runner = runner;
 		runner.m_SmallFires = Many<ParticleSystem>("SmallFire", player.transform, 6);
 		Transform spells = Node("Spells", player.transform).transform;
 		runner.m_SpellExecutionBases = new SpellExecutionBase[] { Add<PlayerMagicShield>("MagicShield", spells), Add<PlayerHealing>("Healing", spells),
@@ -92,6 +94,7 @@ public static partial class Scenes
 		PoolPrefabs(assets, spawner2, runnerType);
 		GameManager gameManager = Add<GameManager>("GameManager", managers.transform);
 		gameManager.m_ItemSelection = RiderItems();
+		gameManager.m_RiderNode = player.transform;
 		AchievementManager achievements = Add<AchievementManager>("AchievementManager", managers.transform);
 		Add<SwordTrailManager>("SwordTrailManager", managers.transform);
 		PauseManager pauseManager = Add<PauseManager>("PauseManager", managers.transform);

@@ -12,6 +12,7 @@ public class GameManager : MonoBehaviour
 	public int m_ScorePerCoin = 10;
 	public float m_DeathWaitTime = 2f;
 	public ItemSelection m_ItemSelection;
+	public Transform m_RiderNode;
 
 	private bool _IsCoinCredited;
 	private bool _IsRunCredited;
@@ -28,6 +29,10 @@ public class GameManager : MonoBehaviour
 		// menu ItemSelection waits for this call.
 		GlobalVariables.m_ItemSelection = m_ItemSelection;
 		m_ItemSelection.CreateRider();
+		// The created rider rides with the player, so its weapons and bow are where the player is.
+		m_ItemSelection.m_CreatedHorse.parent = m_RiderNode;
+		m_ItemSelection.m_CreatedHorse.localPosition = Vector3.zero;
+		m_ItemSelection.m_CreatedHorse.localRotation = Quaternion.identity;
 	}
 
 	void Start()

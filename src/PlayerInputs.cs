@@ -164,7 +164,14 @@ public class PlayerInputs : MonoBehaviour
 			}
 			else if (GlobalVariables.m_CurrentWeaponData.m_WeaponType == GlobalVariables.WeaponTypes.Bow)
 			{
+				// An idle rider with the bow ready shoots at once; otherwise the Runner queues the tap
+				// as its second arrow.
+				bool isBowReady = _Runner.m_RunnerState == RunnerStates.Idle && _Runner.m_CanShootNewArrow;
 				_Runner.RangeAttackRaycast(touch.position);
+				if (isBowReady)
+				{
+					_Runner.RangedAttack();
+				}
 			}
 		}
 	}

@@ -318,11 +318,18 @@ public class Runner : MonoBehaviour
         if (GlobalVariables.m_AllData.m_PlayerData.m_CurrentMeleeWeaponType == GlobalVariables.WeaponTypes.Sword)
         {
             _WeaponSwingSound = GlobalVariables.m_ItemSelection.m_CreatedSword.GetComponent<WeaponNodes>().m_SwingSound;
+            // The edge of the created melee weapon is where sword hits bleed from (TriggerDetectionBase).
+            m_WeaponEdgeNode = GlobalVariables.m_MeleeWeaponEdgeTransform = GlobalVariables.m_ItemSelection.m_CreatedSword.GetComponent<WeaponNodes>().m_EdgeNode;
         }
         else if (GlobalVariables.m_AllData.m_PlayerData.m_CurrentMeleeWeaponType == GlobalVariables.WeaponTypes.Axe)
         {
             _WeaponSwingSound = GlobalVariables.m_ItemSelection.m_CreatedAxe.GetComponent<WeaponNodes>().m_SwingSound;
+            m_WeaponEdgeNode = GlobalVariables.m_MeleeWeaponEdgeTransform = GlobalVariables.m_ItemSelection.m_CreatedAxe.GetComponent<WeaponNodes>().m_EdgeNode;
         }
+
+        // ThrowArrow plays the created bow's clip, whose events call back this runner.
+        m_BowAnimationComponent = GlobalVariables.m_ItemSelection.m_CreatedBow.GetComponent<BowAnimationEvent>().m_BowAnimation;
+        GlobalVariables.m_ItemSelection.m_CreatedBow.GetComponent<BowAnimationEvent>().m_Runner = this;
     }
 
     void Update() 

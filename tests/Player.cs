@@ -27,6 +27,7 @@ static class Player
 		ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
 		start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Host.dll"));
 		start.Environment["GAME_DATA_PATH"] = dataFolder;
+		start.Environment["GAME_SEED"] = "2";
 		using (Process game = Process.Start(start))
 		{
 			game.StandardInput.Write(string.Join("\n", lines.Concat(new[] { "quit" })) + "\n");

@@ -3,7 +3,8 @@ namespace UnityEngine
 {
 	public static class Random
 	{
-		static System.Random s_Rng = new System.Random();
+		// Seeded from the clock as on a device, or from GAME_SEED where the host sets it, so that a run can be repeated.
+		static System.Random s_Rng = int.TryParse(System.Environment.GetEnvironmentVariable("GAME_SEED"), out int seed) ? new System.Random(seed) : new System.Random();
 
 		// A number in [0, 1], both ends included.
 		static float value { get { return s_Rng.Next(0, 0x1000001) / (float)0x1000000; } }

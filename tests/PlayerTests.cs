@@ -1,0 +1,129 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The rider's jobs in a run, each through the host program as a player plays it: from the menu into the game, then gestures.</summary>
+public class PlayerTests
+{
+	// From the menu to the road: the intro ends and the run goes on (Continue) or the tutorial starts.
+	static readonly string[] IntoTheRun = { "frames 100", "tap MainWindow.StartGame", "frames 5", "tap StartGameUI.StartGame", "frames 700" };
+	const string SwingLeft = "drag 700 360 500 360 4", SwingRight = "drag 580 360 780 360 4";
+
+	/// <summary>
+	/// A save of a rider with health and magic raised to their limits, the tutorial on or off, for a game of its own.
+	/// Enemies come at random, so a seasoned rider lives through the longer jobs.
+	/// </summary>
+	static string SeasonedRider(bool tutorial)
+	{
+		SaveTests.SaveWithCoins(0);
+		AllData data = GlobalVariables.m_AllData;
+		int health = data.m_PlayerData.m_Health, magic = data.m_PlayerData.m_Magic;
+		bool wasTutorial = data.m_Tutorial;
+		data.m_PlayerData.m_Health = data.m_PlayerData.m_HealthLimit;
+		data.m_PlayerData.m_Magic = data.m_PlayerData.m_MagicLimit;
+		data.m_Tutorial = tutorial;
+		GlobalVariables.m_CanSave = true;
+		DataManager.Save();
+		string folder = Player.CopyOf(Application.persistentDataPath);
+		data.m_PlayerData.m_Health = health;
+		data.m_PlayerData.m_Magic = magic;
+		data.m_Tutorial = wasTutorial;
+		GlobalVariables.m_CanSave = true;
+		DataManager.Save();
+		return folder;
+	}
+
+	static string[] Play(string folder, IEnumerable<string> lines) { return Player.Screens(Player.Play(folder, IntoTheRun.Concat(lines).ToArray())); }
+
+	/// <summary>Swings (left, right or both in turn) with a look at the screen after each.</summary>
+	static IEnumerable<string> Swings(int count, params string[] swings)
+	{
+		for (int i = 0; i < count; i++)
+		{
+			yield return swings[i % swings.Length];
+			yield return "frames 12";
+			yield return "screen";
+		}
+	}
+
+	static int MostKills(IEnumerable<string> screens)
+	{
+		return screens.Select(s => Regex.Match(s, @"KillIndicator: (\d+)")).Where(m => m.Success).Select(m => int.Parse(m.Groups[1].Value)).DefaultIfEmpty(0).Max();
+	}
+
+	static string Rider(string screen) { return screen.Split('\n').First(l => l.StartsWith("rider: ")); }
+
+	[Fact]
+	public void TheRiderRidesTheRoadFromTileToTile()
+	{
+		// A fork tile comes at random; leaning left, the rider would take its left branch (WP_05L..WP_09L).
+		string[] screens = Play(SeasonedRider(false), new[] { "screen", "tilt -0.5 0 -0.8" }.Concat(Swings(30, SwingLeft, SwingRight)));
+		Assert.Contains("state: Continue", screens[0]);
+		string[] tiles = screens.Select(s => Regex.Match(s, @"at: (\w+)\(Clone\)/")).Where(m => m.Success).Select(m => m.Groups[1].Value).Distinct().ToArray();
+		Assert.True(tiles.Length >= 3, string.Join(" ", tiles));
+		Assert.DoesNotContain(screens, s => Regex.IsMatch(s, @"at: \w+4\(Clone\)/WP_0[5-9]R "));
+	}
+
+	[Fact]
+	public void TiltingSteersTheRiderLeftThenRight()
+	{
+		string[] screens = Play(SeasonedRider(false), new[] { "screen", "tilt -0.6 0 -0.8", "frames 30", "screen", "tilt 0.6 0 -0.8", "frames 60", "screen" });
+		Assert.Contains("across: 0.00", Rider(screens[0]));
+		Assert.Contains("across: -1.00", Rider(screens[1]));
+		Assert.Contains("across: 1.00", Rider(screens[2]));
+	}
+
+	[Fact]
+	public void ASwipeUpJumpsAndTheRiderLands()
+	{
+		string[] screens = Play(SeasonedRider(false), new[] { "screen", "drag 640 300 640 500 4", "frames 2", "screen", "frames 40", "screen" });
+		Assert.DoesNotContain("in the air", Rider(screens[0]));
+		Assert.Contains("in the air", Rider(screens[1]));
+		Assert.DoesNotContain("in the air", Rider(screens[2]));
+		Assert.Contains("state: Continue", screens[2]);
+	}
+
+	[Fact]
+	public void LeftSwingsKillAnEnemy()
+	{
+		string[] screens = Play(SeasonedRider(false), Swings(80, SwingLeft));
+		Assert.Contains(screens, s => s.Contains("rider: AttackLeft"));
+		Assert.DoesNotContain(screens, s => s.Contains("rider: AttackRight"));
+		Assert.True(MostKills(screens) > 0);
+	}
+
+	[Fact]
+	public void RightSwingsKillAnEnemy()
+	{
+		string[] screens = Play(SeasonedRider(false), Swings(80, SwingRight));
+		Assert.Contains(screens, s => s.Contains("rider: AttackRight"));
+		Assert.DoesNotContain(screens, s => s.Contains("rider: AttackLeft"));
+		Assert.True(MostKills(screens) > 0);
+	}
+
+	[Fact]
+	public void ADoubleTapChangesToTheBowWhoseArrowKills()
+	{
+		List<string> lines = new List<string> { "touch 640 360", "touch 640 360", "frames 20", "screen" };
+		for (int i = 0; i < 30; i++) lines.AddRange(new[] { "touch 640 330", "frames 20", "screen" });
+		string[] screens = Play(SeasonedRider(false), lines);
+		Assert.StartsWith("rider: Idle Bow", Rider(screens[0]));
+		Assert.Contains(screens, s => s.Contains("rider: AttackBow Bow"));
+		Assert.True(MostKills(screens) > 0);
+	}
+
+	[Fact]
+	public void ASwipeDownAtFullManaCastsTheSpell()
+	{
+		// Swings keep enemies off while the mana fills; the last seconds are ridden without swinging, then the swipe down.
+		string[] screens = Play(SeasonedRider(false), Swings(70, SwingLeft, SwingRight).Concat(new[] { "frames 60", "screen", "drag 640 500 640 250 4", "screen", "frames 60", "screen" }));
+		string full = screens[screens.Length - 3], cast = screens[screens.Length - 2], after = screens[screens.Length - 1];
+		Assert.Contains("mana: 100", Rider(full));
+		Assert.DoesNotContain("spell:", Rider(full));
+		Assert.StartsWith("rider: UseSpell", Rider(cast));
+		Assert.Contains("spell: ", Rider(cast));
+		Assert.DoesNotContain("UseSpell", Rider(after));
+	}
+}
