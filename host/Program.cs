@@ -4,7 +4,7 @@
 //   tap Type.Method [n] [arg] call the handler a button's onClick would call, on the n-th active Type (from 1, in screen order);
 //                            a property instead of a method is set to arg (a slider dragged to a value)
 //   tap Name                 tap the active object of that name (NGUI's OnClick: a toggle flips, a button runs onClick)
-//   touch X Y | drag X1 Y1 X2 Y2 [frames] | key K | tilt X Y Z
+//   touch X Y | drag X1 Y1 X2 Y2 [X3 Y3 ...] [frames] | key K | tilt X Y Z
 //   screen                   print the scene, the game state and every active label, toggle and slider
 //   restart                  end the program and start it again on the rest of the input (saved data kept)
 //   quit
@@ -37,6 +37,9 @@ public static class Program
 	/// <summary>A new run of this program fed the rest of the input, as a player closing and reopening the game.</summary>
 	static int Restart(TextReader input)
 	{
+		// Closing the game on a device first sends it to the background: each script's OnApplicationPause(true) runs (and saves).
+		foreach (GameObject go in Object.FindObjectsOfType<MonoBehaviour>().Select(mb => mb.gameObject).Distinct().ToArray())
+			go.SendMessage("OnApplicationPause", true, SendMessageOptions.DontRequireReceiver);
 		string self = Environment.ProcessPath;
 		System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo(self) { RedirectStandardInput = true, UseShellExecute = false };
 		if (System.IO.Path.GetFileNameWithoutExtension(self) == "dotnet") start.ArgumentList.Add(typeof(Program).Assembly.Location);
@@ -67,9 +70,11 @@ public static class Program
 		{
 			case "frames": EngineHost.RunFrames(words.Length > 1 ? int.Parse(words[1]) : 1); return "";
 			case "tap": return Tap(words[1], words.Length > 2 ? int.Parse(words[2]) : 1, words.Length > 3 ? words[3] : null);
-			case "touch": Touches(new Vector2(float.Parse(words[1]), float.Parse(words[2])), new Vector2(float.Parse(words[1]), float.Parse(words[2])), 1); return "";
+			case "touch": Touches(new[] { new Vector2(float.Parse(words[1]), float.Parse(words[2])), new Vector2(float.Parse(words[1]), float.Parse(words[2])) }, 1); return "";
 			case "drag":
-				Touches(new Vector2(float.Parse(words[1]), float.Parse(words[2])), new Vector2(float.Parse(words[3]), float.Parse(words[4])), words.Length > 5 ? int.Parse(words[5]) : 4);
+				// Through each point in turn (a bent swipe has three or more), the last number, if odd, the frames of each leg.
+				float[] numbers = words.Skip(1).Select(float.Parse).ToArray();
+				Touches(Enumerable.Range(0, numbers.Length / 2).Select(i => new Vector2(numbers[2 * i], numbers[2 * i + 1])).ToArray(), numbers.Length % 2 == 1 ? (int)numbers[numbers.Length - 1] : 4);
 				return "";
 			case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1])); EngineHost.Frame(); return "";
 			case "tilt": Input.acceleration = new Vector3(float.Parse(words[1]), float.Parse(words[2]), float.Parse(words[3])); return "";
@@ -84,21 +89,24 @@ public static class Program
 	static Vector2 s_LastTapAt;
 	static int s_LastTapCount;
 
-	/// <summary>A finger put down at one point, moved over the frames to another and lifted.</summary>
-	static void Touches(Vector2 from, Vector2 to, int frames)
+	/// <summary>A finger put down at the first point, moved over the frames to each next one and lifted at the last.</summary>
+	static void Touches(Vector2[] points, int frames)
 	{
+		Vector2 from = points[0], to = points[points.Length - 1];
+		int legs = points.Length - 1;
 		int tapCount = s_LastTapTime >= 0f && Time.realtimeSinceStartup - s_LastTapTime <= 0.3f && (from - s_LastTapAt).sqrMagnitude < 1600f ? s_LastTapCount + 1 : 1;
 		Vector2 last = from;
-		for (int i = 0; i <= frames + 1; i++)
+		for (int i = 0; i <= frames * legs + 1; i++)
 		{
-			float t = frames == 0 ? 1f : Mathf.Clamp01((float)(i - 1) / frames);
-			Vector2 at = i == 0 ? from : Vector2.Lerp(from, to, t);
-			TouchPhase phase = i == 0 ? TouchPhase.Began : i == frames + 1 ? TouchPhase.Ended : at == last ? TouchPhase.Stationary : TouchPhase.Moved;
+			float t = frames == 0 ? legs : Mathf.Clamp((float)(i - 1) / frames, 0f, legs);
+			int leg = Math.Min((int)t, legs - 1);
+			Vector2 at = i == 0 ? from : Vector2.Lerp(points[leg], points[leg + 1], t - leg);
+			TouchPhase phase = i == 0 ? TouchPhase.Began : i == frames * legs + 1 ? TouchPhase.Ended : at == last ? TouchPhase.Stationary : TouchPhase.Moved;
 			Input.SetTouches(new Touch { fingerId = 0, position = at, deltaPosition = at - last, deltaTime = EngineHost.FrameSeconds, tapCount = tapCount, phase = phase });
 			last = at;
 			EngineHost.Frame();
 		}
-		s_LastTapTime = from == to ? Time.realtimeSinceStartup : -1f;
+		s_LastTapTime = legs == 1 && from == to ? Time.realtimeSinceStartup : -1f;
 		s_LastTapAt = to;
 		s_LastTapCount = tapCount;
 	}
@@ -154,6 +162,10 @@ public static class Program
 				+ (runner.m_CurrentSpell != null && runner.m_CurrentSpell.enabled ? "  spell: " + runner.m_CurrentSpell.name : "")
 				+ "  at: " + rider.m_PreviousWP.parent.name + "/" + rider.m_PreviousWP.name + "  across: " + rider.m_PositionOnRoadWith.ToString("0.00")
 				+ (rider.m_IsPlayerGrounded ? "" : "  in the air"));
+		// The road laid out ahead of the rider, tile by tile, from the one it rides on.
+		if (EngineHost.LoadedLevelName == GlobalVariables.m_GameSceneName && rider != null)
+			lines.Add("road ahead: " + string.Join(" ", Object.FindObjectsOfType<Tile>().Select(t => new { t.m_TileType, end = Vector3.Dot(t.m_LastWayPoints[0].transform.position - rider.transform.position, rider.transform.forward) })
+				.Where(t => t.end > 0f).OrderBy(t => t.end).Select(t => t.m_TileType)));
 		// The enemies the rider can see ahead or beside it: kind, side and how far.
 		if (runner != null)
 			foreach (EnemyBase enemy in Object.FindObjectsOfType<EnemyBase>().Where(e => e.m_IsEnemyAlive))

@@ -96,6 +96,7 @@ public static partial class Scenes
 		gameManager.m_ItemSelection = RiderItems();
 		gameManager.m_RiderNode = player.transform;
 		AchievementManager achievements = Add<AchievementManager>("AchievementManager", managers.transform);
+		Add<AdNetworkSetup>("AdNetworkSetup", managers.transform);
 		Add<SwordTrailManager>("SwordTrailManager", managers.transform);
 		PauseManager pauseManager = Add<PauseManager>("PauseManager", managers.transform);
 		pauseManager.m_CountDownPrefab = EngineHost.MakePrefab(Node("CountDown", null, typeof(GUIText))).GetComponent<GUIText>();
@@ -127,10 +128,19 @@ public static partial class Scenes
 		GameFreeResurrectAd freeRes = Add<GameFreeResurrectAd>("FreeResurrectAd", ui);
 		freeRes.m_MenuUI = menu;
 		freeRes.m_FreeResurrectButton = menu.m_FreeResAdButtonGO = Node("FreeResurrectButton", ui);
-		Add<GameBannerAd>("BannerAd", ui);
+		GameBannerAd banner = Add<GameBannerAd>("BannerAd", ui);
 		menu.m_FreeResAd = freeRes;
+		// The ads' inspector settings: of what kind each is and in which states it is offered (always, when the state matches).
+		freeRes.m_Type = AdType.Incentivized; freeRes.m_ShowingChange = 100f;
+		freeRes.m_ActiveState = new[] { GlobalVariables.GameStates.WaitingResurrection };
+		banner.m_Type = AdType.Banner; banner.m_ShowingChange = 100f;
+		banner.m_ActiveState = new[] { GlobalVariables.GameStates.Pause, GlobalVariables.GameStates.GameOverMenu, GlobalVariables.GameStates.MissionResultMenu };
 		foreach (string hidden in new[] { "m_ResButtonGO", "m_ResSkipButton", "m_InAppUIGO", "m_PauseButton", "m_PauseButtonTransparent" })
 			typeof(MenuUI).GetField(hidden).SetValue(menu, Node(hidden.Substring(2), ui));
+		// The run's buttons, tapped by name while MenuUI shows them: each one's onClick calls MenuUI's handler.
+		foreach (KeyValuePair<GameObject, string> button in new Dictionary<GameObject, string> { { menu.m_ResButtonGO, "Resurrect" }, { menu.m_ResSkipButton, "ActivateGameOverMenu" },
+			{ menu.m_PauseButton, "OpenPauseMenu" }, { menu.m_FreeResAdButtonGO, "WatchIncentivizedVideoForResurrect" } })
+			button.Key.AddComponent<UIButton>().onClick.Add(new EventDelegate(menu, button.Value));
 		menu.m_FreeResAdButtonGO.SetActive(false);
 		menu.m_ResButtonGO.SetActive(false);
 		menu.m_ResSkipButton.SetActive(false);
@@ -177,6 +187,8 @@ public static partial class Scenes
 		GameCoinDoublerAd doubler = Add<GameCoinDoublerAd>("CoinDoublerAd", ui);
 		doubler.m_GameManager = gameManager; doubler.m_GameOverMenu = gameOver; doubler.m_MissionResultMenu = missionResult;
 		doubler.m_LevelUpPopUpContainer = gameOver.m_LblLevelUpPopupContainer;
+		doubler.m_Type = AdType.Incentivized; doubler.m_ShowingChange = 100f;
+		doubler.m_ActiveState = new[] { GlobalVariables.GameStates.GameOverMenu, GlobalVariables.GameStates.MissionResultMenu };
 		// Left active: AlertUI's Awake registers AlertUI.Instance and hides the window.
 		AlertUI alert = Add<AlertUI>("AlertUI", ui);
 		alert.m_CoinDoublerAd = doubler;
@@ -349,7 +361,8 @@ public static partial class Scenes
 		spawner2.m_AllEnemyPrefabs = new[] { assets.m_InfantryPrefab, assets.m_ArcherPrefab, assets.m_TrapperPrefab, assets.m_HorsemanPrefab, assets.m_HorseArcherPrefab, assets.m_MagePrefab, assets.m_HorseWarriorPrefab };
 
 		assets.m_FireballPrefab = Pooled<FireBall>("FireBall", f => { f.m_ShootingDistanceMax = 3600f; f.m_ShootingDistanceMin = 400f; f.m_FlightTimeMax = 2f; f.m_FlightTimeMin = 1f;
-			f.m_AimAngleMax = 40f; f.m_AimAngleMin = 20f; f.m_RotationSpeedFactor = 1f; f.m_PlayerSpeedCorrectionFactor = 1f; f.m_FireSpeedFactor = 1f; f.m_AvoidDistance = 0.3f; f.m_DamageAmount = 20; });
+			f.m_AimAngleMax = 40f; f.m_AimAngleMin = 20f; f.m_RotationSpeedFactor = 1f; f.m_PlayerSpeedCorrectionFactor = 1f; f.m_FireSpeedFactor = 1f; f.m_AvoidDistance = 0.3f; f.m_DamageAmount = 20;
+			f.gameObject.AddComponent<MeshRenderer>(); });
 		assets.m_TrapPrefab = Pooled<Trap>("Trap", t => { t.m_AvoidDistance = 0.3f; t.m_ReachDistance = 4f; t.m_DamageAmount = 15; t.m_ActivateAnimation = "TrapActivate";
 			Animation trap = t.gameObject.AddComponent<Animation>(); trap.playAutomatically = false; trap.clip = AnimationClip.Placeholder(t.m_ActivateAnimation); });
 		assets.m_BloodEmitterPrefab = Pooled<BloodEmitter>("BloodEmitter", b => b.m_ParticleSystems = Many<ParticleSystem>("Blood", b.transform, 2));
@@ -638,6 +651,11 @@ public static partial class Scenes
 		tutorial.m_ChangeWeaponUI = tutorial.m_ChangeWeaponStep.gameObject; tutorial.m_ThrowArrowUI = tutorial.m_ThrowArrowStep.gameObject;
 		tutorial.m_UseSpellUI = tutorial.m_UseSpellStep.gameObject;
 		foreach (TutorialStepBase step in steps.GetComponentsInChildren<TutorialStepBase>(true)) step.m_UIGO = step.gameObject;
+		// The steps' labels and the closing one show their text from the language data (InGameMenu_Tutorial_<step>_<label>).
+		foreach (TutorialStepBase step in steps.GetComponentsInChildren<TutorialStepBase>(true))
+			foreach (FieldInfo field in step.GetType().GetFields().Where(f => f.FieldType == typeof(GameObject) && f.Name.StartsWith("m_Lbl")))
+				field.SetValue(step, TutorialLabel(step, field.Name.Substring(5)));
+		tutorial.m_LblInfo = Localized("InGameMenu_Tutorial_YouAreReady", steps).gameObject;
 		tutorial.m_TutorialStepsForMelee = new TutorialStepBase[] { tutorial.m_MoveStep, tutorial.m_JumpStep, tutorial.m_LeftAttackStep, tutorial.m_RightAttackStep, tutorial.m_ChangeWeaponStep, tutorial.m_ThrowArrowStep, tutorial.m_UseSpellStep };
 		tutorial.m_TutorialStepsForAlternateMelee = new TutorialStepBase[] { tutorial.m_MoveStep, tutorial.m_JumpStep, tutorial.m_AlternateLeftAttack, tutorial.m_AlternateRightAttack, tutorial.m_ChangeWeaponStep, tutorial.m_ThrowArrowStep, tutorial.m_UseSpellStep };
 		tutorial.m_TutorialStepsForRanged = new TutorialStepBase[] { tutorial.m_MoveStep, tutorial.m_JumpStep, tutorial.m_ThrowArrowStep, tutorial.m_ChangeWeaponStep, tutorial.m_LeftAttackStep, tutorial.m_RightAttackStep, tutorial.m_UseSpellStep };
@@ -646,6 +664,16 @@ public static partial class Scenes
 		runner.m_AlternateAttackLeftStep = tutorial.m_AlternateLeftAttack; runner.m_AlternateAttackRightStep = tutorial.m_AlternateRightAttack;
 		runner.m_TutorialUseSpellStep = tutorial.m_UseSpellStep;
 		return tutorial;
+	}
+
+	/// <summary>A step's label: Start, Info, Complete, MoveLeft, MoveUpDown, TakeSpell... keyed by the step (an alternate attack by its side).</summary>
+	static GameObject TutorialLabel(TutorialStepBase step, string label)
+	{
+		string name = step.GetType().Name.Replace("Tutorial", "").Replace("Step", "");
+		name = name == "AlternateAttackLeft" ? "LeftAttack" : name == "AlternateAttackRight" ? "RightAttack" : name;
+		label = label.Replace("Move", "").Replace("InfoChangingArrowType", "ChangeType");
+		if (label == "Info" && name.EndsWith("Attack")) label = name.Replace("Attack", "");
+		return Localized("InGameMenu_Tutorial_" + name + "_" + label, step.transform).gameObject;
 	}
 
 	/// <summary>The controller's own nodes: the aim point enemies and spells aim at, the rider's and the horse's animations.</summary>

@@ -11,6 +11,7 @@ public static partial class Scenes
 	{
 		MainMenuManager manager = Add<MainMenuManager>("MainMenuManager", null);
 		AchievementManager achievements = Add<AchievementManager>("AchievementManager", null);
+		Add<AdNetworkSetup>("AdNetworkSetup", null);
 		ItemSelection items = RiderItems();
 		MainMenuRider rider = Add<MainMenuRider>("MainMenuRider", null);
 		Camera camera = Add<Camera>("MainCamera", null);

@@ -273,14 +273,19 @@ public class BowAnimationEvent : MonoBehaviour
     }
 
     /// <summary>
-    /// Plays the mid attack animation backwards from its end to lower the bow.
+    /// Plays the mid attack animation backwards from its end to lower the bow, if the rider is
+    /// still shooting: a spell cast or a hit taken meanwhile plays its own clip, whose end returns
+    /// to idle (faded out, it would leave the rider in that state for good).
     /// </summary>
     public void ReturnIdle()
     {
         m_Runner.AttachBowStringToRiderHand(false);
-        m_Runner.m_Knight.animation[m_Runner.m_RangedAttackMidAnimation].normalizedTime = 1;
-        m_Runner.m_Knight.animation[m_Runner.m_RangedAttackMidAnimation].speed = -1;
-        m_Runner.m_Knight.animation.CrossFade(m_Runner.m_RangedAttackMidAnimation);
+        if (m_Runner.m_RunnerState == RunnerStates.AttackBow)
+        {
+            m_Runner.m_Knight.animation[m_Runner.m_RangedAttackMidAnimation].normalizedTime = 1;
+            m_Runner.m_Knight.animation[m_Runner.m_RangedAttackMidAnimation].speed = -1;
+            m_Runner.m_Knight.animation.CrossFade(m_Runner.m_RangedAttackMidAnimation);
+        }
 
 
         SetupBowForNextShoot();

@@ -124,7 +124,7 @@ public class MoveBase : MonoBehaviour {
 				else
 				{
 					m_EnemyBase.PreviousWPTransform = m_EnemyBase.m_PreviousWp.m_PreviousWayPointScript.m_NextWayPoints[1];
-					m_EnemyBase.m_NextWPTransform = m_EnemyBase.m_PreviousWp.m_NextWayPoints[0];
+					m_EnemyBase.NextWPTransform = m_EnemyBase.m_PreviousWp.m_NextWayPoints[0];
 				}
 			}
 			else if(m_EnemyBase.m_PreviousWp.m_NextWayPoints.Length == 2 && m_EnemyBase.m_PositionPercentage < 0f ||

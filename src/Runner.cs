@@ -1094,7 +1094,7 @@ public class Runner : MonoBehaviour
     {
         if (!m_SpellExecutionBases[0].enabled && !m_SpellExecutionBases[4].enabled)
         {
-            AfterRangedAttack();
+            StartAfterRangeAttack();
 
             if (GlobalVariables.m_CurrentGameState != GlobalVariables.GameStates.Tutorial)
             {
@@ -1280,7 +1280,7 @@ public class Runner : MonoBehaviour
     {
         if (!m_SpellExecutionBases[0].enabled && !m_SpellExecutionBases[4].enabled)
         {
-            AfterRangedAttack();
+            StartAfterRangeAttack();
             GameStatistics.TotalDamageTakenCount++;
             GameStatistics.DamageTakenFromFireCount++;
 

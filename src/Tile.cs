@@ -142,6 +142,9 @@ public class Tile : MonoBehaviour
                 }
             
                 ObjectPool.AddIdleTile(m_NextTiles[i]);   
+                // The pooled tile may be laid again elsewhere; dropping the link keeps a later check of
+                // this tile from pooling it a second time while it is in use.
+                m_NextTiles[i] = null;
             }
         }
     }

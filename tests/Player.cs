@@ -22,12 +22,15 @@ static class Player
 	}
 
 	/// <summary>Runs the script's lines in the game started on that data folder; returns what it printed.</summary>
-	public static string Play(string dataFolder, params string[] lines)
+	public static string Play(string dataFolder, params string[] lines) { return Play(2, dataFolder, lines); }
+
+	/// <summary>The same with the run's chances drawn from that seed (GAME_SEED).</summary>
+	public static string Play(int seed, string dataFolder, params string[] lines)
 	{
 		ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
 		start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Host.dll"));
 		start.Environment["GAME_DATA_PATH"] = dataFolder;
-		start.Environment["GAME_SEED"] = "2";
+		start.Environment["GAME_SEED"] = seed.ToString();
 		using (Process game = Process.Start(start))
 		{
 			game.StandardInput.Write(string.Join("\n", lines.Concat(new[] { "quit" })) + "\n");

@@ -55,15 +55,63 @@ public class PlayerTests
 
 	static string Rider(string screen) { return screen.Split('\n').First(l => l.StartsWith("rider: ")); }
 
+	/// <summary>A look at the screen every half second.</summary>
+	static IEnumerable<string> Looks(int count) { return Enumerable.Repeat(new[] { "frames 15", "screen" }, count).SelectMany(l => l); }
+
 	[Fact]
-	public void TheRiderRidesTheRoadFromTileToTile()
+	public void TheRiderRidesTheRoadAndTakesTheForkOnItsSide()
 	{
-		// A fork tile comes at random; leaning left, the rider would take its left branch (WP_05L..WP_09L).
-		string[] screens = Play(SeasonedRider(false), new[] { "screen", "tilt -0.5 0 -0.8" }.Concat(Swings(30, SwingLeft, SwingRight)));
-		Assert.Contains("state: Continue", screens[0]);
-		string[] tiles = screens.Select(s => Regex.Match(s, @"at: (\w+)\(Clone\)/")).Where(m => m.Success).Select(m => m.Groups[1].Value).Distinct().ToArray();
-		Assert.True(tiles.Length >= 3, string.Join(" ", tiles));
-		Assert.DoesNotContain(screens, s => Regex.IsMatch(s, @"at: \w+4\(Clone\)/WP_0[5-9]R "));
+		// A first start with the tutorial turned off in the settings, so that the save (and with seed 8 the run) is always the
+		// same: the fourth tile is a fork (Cliff4), where after WP_04 the road parts into WP_05L..WP_09L and WP_05R..WP_09R.
+		string[] tutorialOff = { "frames 100", "tap MainWindow.ShowSettings", "frames 2", "tap TutorialToggle", "tap SettingsUI.Exit", "tap SettingsUI.OnAnimationEnd" };
+		foreach (string side in new[] { "L", "R" })
+		{
+			string[] lines = tutorialOff.Concat(IntoTheRun).Concat(new[] { side == "L" ? "tilt -0.5 0 -0.8" : "tilt 0.5 0 -0.8" }).Concat(Looks(55)).ToArray();
+			string[] screens = Player.Screens(Player.Play(8, Player.NewDataFolder(), lines));
+			string[] tiles = screens.Select(s => Regex.Match(s, @"at: (\w+)\(Clone\)/")).Where(m => m.Success).Select(m => m.Groups[1].Value).Distinct().ToArray();
+			Assert.True(tiles.Length >= 4, string.Join(" ", tiles));
+			Assert.Contains(screens, s => Regex.IsMatch(s, @"at: \w+4\(Clone\)/WP_09" + side + " "));
+			Assert.DoesNotContain(screens, s => Regex.IsMatch(s, @"at: \w+4\(Clone\)/WP_0[5-9]" + (side == "L" ? "R" : "L") + " "));
+		}
+	}
+
+	[Fact]
+	public void AFreshSaveRunsTheTutorialToItsEndByDoingEachStep()
+	{
+		// Each step's gesture, done twice in case the first falls before the step takes it: tilt both ways, a swipe up, a swipe
+		// to the left bent from low to high and one to the right, a double tap for the bow, taps at the enemy ahead (the
+		// arrow-type button between), a swipe down once the rune is taken. A pause keeps the run's data over a restart.
+		List<string> lines = new List<string>();
+		for (int i = 0; i < 3; i++) lines.AddRange(new[] { "tilt -0.6 0 -0.8", "frames 15", "screen", "tilt 0.6 0 -0.8", "frames 15", "screen" });
+		lines.Add("tilt 0 0 -1");
+		lines.AddRange(Looks(4));
+		foreach (string gesture in new[] { "drag 640 300 640 500 4", "drag 640 300 640 500 4", "drag 700 360 500 260 500 560 4", "drag 700 360 500 260 500 560 4",
+			"drag 580 360 780 260 780 560 4", "drag 580 360 780 260 780 560 4" })
+		{
+			lines.Add(gesture);
+			lines.AddRange(Looks(4));
+		}
+		lines.AddRange(new[] { "touch 640 360", "touch 640 360" });
+		lines.AddRange(Looks(4));
+		for (int i = 0; i < 14; i++) lines.AddRange(i == 4 ? new[] { "tap MenuUI.ToggleArrow", "touch 640 330", "frames 20", "screen" } : new[] { "touch 640 330", "frames 20", "screen" });
+		lines.Add("drag 640 500 640 250 4");
+		lines.AddRange(Looks(12));
+		lines.AddRange(new[] { "tap MenuUI.OpenPauseMenu", "frames 5", "restart" });
+		string[] screens = Play(Player.NewDataFolder(), lines.Concat(IntoTheRun).Concat(new[] { "screen" }));
+
+		Assert.Contains("state: Tutorial", screens[0]);
+		int last = 0;
+		foreach (string label in new[] { "Move Complete", "Jump Complete", "Left Attack Complete", "Right Attack Complete", "Change Weapon Complete",
+			"Throw Arrow Complete", "Use Spell Complete", "You Are Ready" })
+		{
+			int at = System.Array.FindIndex(screens, s => s.Contains(": Tutorial " + label));
+			Assert.True(at > last, label + " at screen " + at + ", after " + last);
+			last = at;
+		}
+		Assert.Contains("state: Continue", screens[screens.Length - 2]);
+		// Started again, the run goes on without the tutorial.
+		Assert.Contains("state: Continue", screens[screens.Length - 1]);
+		Assert.DoesNotContain(": Tutorial ", screens[screens.Length - 1]);
 	}
 
 	[Fact]
