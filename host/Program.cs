@@ -6,6 +6,7 @@
 //   tap Name                 tap the active object of that name (NGUI's OnClick: a toggle flips, a button runs onClick)
 //   touch X Y | drag X1 Y1 X2 Y2 [X3 Y3 ...] [frames] | key K | tilt X Y Z
 //   screen                   print the scene, the game state and every active label, toggle and slider
+//                            (in the menu also the rider shown; in a run the rider, the road ahead and the enemies)
 //   restart                  end the program and start it again on the rest of the input (saved data kept)
 //   quit
 using System;
@@ -111,6 +112,7 @@ public static class Program
 		s_LastTapCount = tapCount;
 	}
 
+	// A tap is handled inside the next frame, at its time and before its updates, as NGUI's UICamera passes it on in its Update.
 	static string Tap(string handler, int index, string argument)
 	{
 		int dot = handler.LastIndexOf('.');
@@ -118,8 +120,7 @@ public static class Program
 		{
 			GameObject tapped = GameObject.Find(handler);
 			if (tapped == null) return "no active " + handler;
-			tapped.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-			EngineHost.Frame();
+			EngineHost.Frame(() => tapped.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver));
 			return "";
 		}
 		Type type = typeof(GlobalVariables).Assembly.GetType(handler.Substring(0, dot)) ?? typeof(Object).Assembly.GetType(handler.Substring(0, dot));
@@ -129,17 +130,21 @@ public static class Program
 		MonoBehaviour target = (MonoBehaviour)found[index - 1];
 		MethodInfo method = type.GetMethod(handler.Substring(dot + 1), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 		PropertyInfo property = type.GetProperty(handler.Substring(dot + 1));
-		if (method != null)
+		if (method == null && property == null) return "no handler " + handler;
+		string output = "";
+		EngineHost.Frame(() =>
 		{
+			if (method == null)
+			{
+				property.SetValue(target, Convert.ChangeType(argument, property.PropertyType, System.Globalization.CultureInfo.InvariantCulture));
+				return;
+			}
 			object result;
 			try { result = method.Invoke(target, method.GetParameters().Select(p => Convert.ChangeType(argument, p.ParameterType)).ToArray()); }
-			catch (TargetInvocationException e) { EngineHost.Errors.Add(e.InnerException); return "Error: " + handler + ": " + e.InnerException; }
+			catch (TargetInvocationException e) { EngineHost.Errors.Add(e.InnerException); output = "Error: " + handler + ": " + e.InnerException; return; }
 			if (result is IEnumerator routine) target.StartCoroutine(routine);
-		}
-		else if (property != null) property.SetValue(target, Convert.ChangeType(argument, property.PropertyType, System.Globalization.CultureInfo.InvariantCulture));
-		else return "no handler " + handler;
-		EngineHost.Frame();
-		return "";
+		});
+		return output;
 	}
 
 	/// <summary>The printed screen: scene, state, and the text of every active label, toggle and slider.</summary>
@@ -153,6 +158,16 @@ public static class Program
 		{
 			Inventory inventory = GlobalVariables.m_AllData.m_PlayerData.m_Inventory;
 			lines.Add("coins: " + inventory.m_Coins + "  gems: " + inventory.m_Gems + "  level: " + GlobalVariables.m_AllData.m_PlayerData.m_Level);
+		}
+		// In the menu, the rider the scene shows: horse armour, armour, the weapon in its hand and the ones it carries.
+		ItemSelection items = GlobalVariables.m_ItemSelection;
+		if (EngineHost.LoadedLevelName == GlobalVariables.m_MainMenuSceneName && items != null && items.m_CreatedHorse != null && items.m_CreatedArmor != null)
+		{
+			Transform hand = items.m_CreatedArmor.GetComponent<RiderAnimationSetup>().m_RightHandNode;
+			Func<Transform, string> prefab = t => t.name.Replace("(Clone)", "");
+			Transform[] weapons = new[] { items.m_CreatedSword, items.m_CreatedAxe, items.m_CreatedBow }.Where(w => w != null).ToArray();
+			lines.Add("rider: " + prefab(items.m_CreatedHorse) + " " + prefab(items.m_CreatedArmor) + "  in hand: " + string.Join(" ", weapons.Where(w => w.parent == hand).Select(prefab))
+				+ "  carried: " + string.Join(" ", weapons.Where(w => w.parent != hand).Select(prefab)));
 		}
 		// In a run, what the rider shows: its action and weapon, the health and mana bars, where it rides and whether it is in the air.
 		Runner runner = GlobalVariables.m_Runner;

@@ -5,9 +5,9 @@ using Xunit;
 using Object = UnityEngine.Object;
 
 /// <summary>
-/// The menu jobs of issue #6: achievements, the alert, the character window, the rider preview, in-app purchases and
-/// social posts. Through the host program where a script can reach the job; in this process (the game SaveTests
-/// started) where the job needs a test's own call (a paid purchase) or the game-over screen's buttons.
+/// The menu jobs of issue #6: achievements, the alert, the character window, the rider preview, in-app purchases, and
+/// the game-over screen's social posts and coin-doubler video. Through the host program; in this process (the game
+/// SaveTests started) where the job needs a test's own call (a paid purchase).
 /// </summary>
 public class MenuJobsTests
 {
@@ -60,7 +60,7 @@ public class MenuJobsTests
 	{
 		string[] screens = Player.Screens(Player.Play(SaveWith(0, 2), "frames 100", "tap MainWindow.ShowCharacterUI", "frames 15",
 			"tap SkillsItem.UpgradeHealth", "screen", "tap CharacterTab.OnTabClick 2", "frames 5", "tap SpellItem.Buy 2", "screen",
-			"tap SpellItem.Buy 2", "screen", "tap CharacterTab.OnTabClick 3", "frames 5", "screen"));
+			"tap SpellItem.Buy 2", "frames 1", "screen", "tap CharacterTab.OnTabClick 3", "frames 5", "screen"));
 		Assert.Contains("SkillsItem/m_HealthLabel: 2 / 10", screens[0]);
 		Assert.Contains("gems: 0", screens[1]);
 		Assert.Contains("m_SpellName: Heal", screens[1]);
@@ -71,16 +71,12 @@ public class MenuJobsTests
 	}
 
 	[Fact]
-	public void TheMenuRiderWearsTheEquippedHorseArmourAndWeapons()
+	public void TheMenuRiderHoldsTheAxeEquippedInTheMarket()
 	{
-		InMenu();
-		PlayerData player = GlobalVariables.m_AllData.m_PlayerData;
-		Transform horse = Object.FindObjectOfType<MainMenuRider>().transform.GetChild(0);
-		RiderAnimationSetup armour = horse.GetComponent<RiderHorse>().m_Saddle.GetComponentInChildren<RiderAnimationSetup>();
-		Assert.Equal(player.m_CurrentHorseArmor + "(Clone)", horse.name);
-		Assert.Equal(player.m_CurrentArmor + "(Clone)", armour.name);
-		Assert.Equal(player.m_CurrentSword + "(Clone)", armour.m_RightHandNode.GetChild(0).name);
-		Assert.Equal(player.m_CurrentBow + "(Clone)", armour.m_RiderBowNode.GetChild(0).name);
+		string[] screens = Player.Screens(Player.Play(Player.NewDataFolder(), "frames 100", "screen", "tap MainWindow.ShowMarketUI", "frames 15",
+			"tap MarketTab.CreateItems 2", "frames 5", "tap MarketItem.Equip 1", "screen"));
+		Assert.Contains("rider: Saddle Clothes  in hand: SteelSword  carried: Ordinary", screens[0]);
+		Assert.Contains("rider: Saddle Clothes  in hand: SteelAxe  carried: Ordinary", screens[1]);
 	}
 
 	[Fact]
@@ -102,25 +98,44 @@ public class MenuJobsTests
 		Assert.Equal(gems + 25, GlobalVariables.m_AllData.m_PlayerData.m_Inventory.m_Gems);
 	}
 
+	/// <summary>From the menu (tutorial off in settings) through a run whose rider dies and is not brought back, to the game-over screen.</summary>
+	static readonly string[] ToGameOver = { "frames 100", "tap MainWindow.ShowSettings", "frames 2", "tap TutorialToggle", "tap SettingsUI.Exit",
+		"tap SettingsUI.OnAnimationEnd", "tap MainWindow.StartGame", "tap StartGameUI.StartGame", "frames 4600", "tap ResSkipButton", "frames 40" };
+
+	static string[] GameOverScreens(params string[] lines)
+	{
+		return Player.Screens(Player.Play(Player.NewDataFolder(), ToGameOver.Concat(lines).ToArray())).Where(s => s.Contains("  state: ")).ToArray();
+	}
+
 	[Fact]
 	public void PostingTheScoreToFacebookAndTwitterGivesAGemEachOnceADay()
 	{
-		Inventory inventory = InMenu();
-		int gems = inventory.m_Gems;
-		GlobalVariables.m_LastFacebookPostTime = GlobalVariables.m_LastTwitterPostTime = GlobalVariables.m_CurrentTime = DateTime.Now.AddDays(-1);
-		Application.CaptureScreenshot(GlobalVariables.m_CapturedImageName);
-		GameObject gameOver = new GameObject("GameOverMenu");
-		gameOver.SetActive(false);
-		GameOverMenu menu = gameOver.AddComponent<GameOverMenu>();
-		menu.PostToFacebook();
-		Assert.Contains("AlertUI/Title: Current Score Will Be Posted Title", Program.Screen());
-		Program.Command("tap AlertUI.Confirm");
-		menu.PostToTwitter();
-		Program.Command("tap AlertUI.Confirm");
-		menu.PostToFacebook();
-		Program.Command("tap AlertUI.Confirm");
-		Object.Destroy(gameOver);
-		Assert.Equal(gems + 2, inventory.m_Gems);
-		Assert.True(GlobalVariables.m_LastFacebookPostTime > GlobalVariables.m_CurrentTime && GlobalVariables.m_LastTwitterPostTime > GlobalVariables.m_CurrentTime);
+		// The coin-doubler offer comes first on the game-over screen and is refused; then each post is made twice.
+		string[] screens = GameOverScreens("tap AlertUI.Close", "tap GameOverMenu.PostToFacebook", "screen", "tap AlertUI.Confirm", "screen",
+			"tap GameOverMenu.PostToFacebook", "tap AlertUI.Confirm", "screen", "tap GameOverMenu.PostToTwitter", "tap AlertUI.Confirm", "screen",
+			"tap GameOverMenu.PostToTwitter", "tap AlertUI.Confirm", "screen");
+		Assert.Contains("state: GameOverMenu", screens[0]);
+		Assert.Contains("AlertUI/m_TitleLabel: Current Score Will Be Posted Title", screens[0]);
+		Assert.Contains("gems: 0", screens[0]);
+		Assert.Contains("gems: 1", screens[1]);
+		Assert.DoesNotContain("AlertUI", screens[1]);
+		Assert.Contains("gems: 1", screens[2]);
+		Assert.Contains("gems: 2", screens[3]);
+		Assert.Contains("gems: 2", screens[4]);
+	}
+
+	[Fact]
+	public void TheCoinDoublerVideoAfterAGameOverDoublesTheCoinsOfTheRun()
+	{
+		string[] screens = GameOverScreens("screen", "tap AlertUI.Confirm", "screen", "tap GameOverMenu.ReturnMainMenu", "frames 200", "restart", "frames 100", "screen");
+		Assert.Contains("AlertUI/m_TitleLabel: Coin Doubler Video Title", screens[0]);
+		int earned = RunTests.Number(screens[0], "m_LbCoinValue");
+		Assert.True(earned > 0, screens[0]);
+		Assert.Contains("coins: " + earned + "  ", screens[0]);
+		Assert.Contains("m_LbCoinValue: " + 2 * earned + " Coins", screens[1]);
+		Assert.Contains("coins: " + 2 * earned + "  ", screens[1]);
+		Assert.DoesNotContain("AlertUI", screens[1]);
+		Assert.StartsWith("scene: MainMenu", screens[2]);
+		Assert.Contains("coins: " + 2 * earned + "  ", screens[2]);
 	}
 }

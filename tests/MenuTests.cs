@@ -19,7 +19,7 @@ public class MenuTests
 	{
 		string[] screens = Player.Screens(Player.Play(SaveTests.SaveWithCoins(3000), "frames 100",
 			"tap MainWindow.ShowMarketUI", "frames 15", "tap MarketTab.CreateItems 5", "frames 5",
-			"tap MarketItem.Buy 3", "screen", "tap MarketItem.Buy 1", "screen"));
+			"tap MarketItem.Buy 3", "screen", "tap MarketItem.Buy 1", "frames 1", "screen"));
 		Assert.Contains("coins: 750", screens[0]);
 		Assert.DoesNotContain("Not enough money", screens[0]);
 		Assert.Contains("MarketItem(Clone)/EquipButton/Label: Equip", screens[0]);

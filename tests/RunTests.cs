@@ -37,7 +37,7 @@ public class RunTests
 		return Player.CopyOf(Application.persistentDataPath);
 	}
 
-	static int Number(string screen, string label)
+	internal static int Number(string screen, string label)
 	{
 		Match match = Regex.Match(screen, Regex.Escape(label) + @": (-?\d+)");
 		Assert.True(match.Success, label + " not on the screen:\n" + screen);

@@ -190,8 +190,9 @@ namespace UnityEngine
 				if (mb.m_Started && mb.m_Enabled && !mb.m_Destroyed && mb.gameObject.activeInHierarchy) mb.CallIfDefined(method);
 		}
 
-		/// <summary>Runs one frame as the Unity player does.</summary>
-		public static void Frame()
+		/// <summary>Runs one frame as the Unity player does; the input, if any, is handled first among the frame's updates, as
+		/// NGUI's UICamera does with a tap in its Update (at this frame's time).</summary>
+		public static void Frame(Action input = null)
 		{
 			s_InFrame = true;
 			try
@@ -214,6 +215,7 @@ namespace UnityEngine
 				}
 				Time.time = frameEnd;
 				Time.deltaTime = FrameSeconds * Time.timeScale;
+				if (input != null) input();
 				Call("Update");
 				foreach (MonoBehaviour mb in LiveBehaviours().Concat(DisabledWithWork()).Distinct().ToList())
 				{
