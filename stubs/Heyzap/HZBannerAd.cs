@@ -9,20 +9,17 @@ public class HZBannerAd : MonoBehaviour
 	public const string POSITION_TOP = "top";
 	public const string POSITION_BOTTOM = "bottom";
 
-	private static AdDisplayListener s_Listener;
+	private static readonly HZAdState s_Ad = new HZAdState();
 	private static string s_ShownPosition;
 
-	public static void setDisplayListener(AdDisplayListener listener)
-	{
-		s_Listener = listener;
-	}
+	public static void setDisplayListener(AdDisplayListener listener) { s_Ad.m_Listener = listener == null ? null : new System.Action<string, string>(listener); }
 
 	// A banner already on screen stays where it is, as in the SDK.
 	public static void show(string position)
 	{
 		if (!HeyzapAds.s_Started)
 		{
-			Raise("error");
+			s_Ad.Raise("error");
 			return;
 		}
 		if (s_ShownPosition != null)
@@ -30,19 +27,11 @@ public class HZBannerAd : MonoBehaviour
 			return;
 		}
 		s_ShownPosition = position;
-		Raise("loaded");
+		s_Ad.Raise("loaded");
 	}
 
 	public static void destroy()
 	{
 		s_ShownPosition = null;
-	}
-
-	private static void Raise(string state)
-	{
-		if (s_Listener != null)
-		{
-			s_Listener(state, HeyzapAds.DefaultTag);
-		}
 	}
 }

@@ -6,42 +6,12 @@ public class HZInterstitialAd : MonoBehaviour
 {
 	public delegate void AdDisplayListener(string state, string tag);
 
-	private static AdDisplayListener s_Listener;
-	private static bool s_Available;
+	private static readonly HZAdState s_Ad = new HZAdState();
 
-	public static void setDisplayListener(AdDisplayListener listener)
-	{
-		s_Listener = listener;
-	}
-
-	internal static void AutoFetch()
-	{
-		s_Available = true;
-		Raise("available");
-	}
-
-	public static bool isAvailable()
-	{
-		return s_Available;
-	}
+	public static void setDisplayListener(AdDisplayListener listener) { s_Ad.m_Listener = listener == null ? null : new System.Action<string, string>(listener); }
+	internal static void AutoFetch() { s_Ad.Fetch(); }
+	public static bool isAvailable() { return s_Ad.m_Available; }
 
 	// After an interstitial the SDK fetches the next one itself, so it stays available.
-	public static void show()
-	{
-		if (!s_Available)
-		{
-			Raise("failed");
-			return;
-		}
-		Raise("show");
-		Raise("hide");
-	}
-
-	private static void Raise(string state)
-	{
-		if (s_Listener != null)
-		{
-			s_Listener(state, HeyzapAds.DefaultTag);
-		}
-	}
+	public static void show() { s_Ad.Show(false, "show", "hide"); }
 }
