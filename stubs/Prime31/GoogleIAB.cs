@@ -1,10 +1,8 @@
 // Stand-in for Prime31's GoogleIAB (Google Play in-app billing plugin); only what src/ calls.
-// No network, no store: a purchase is never paid and the inventory holds no purchases, unless a test sets TestAnswersPaid.
-using System.Collections.Generic;
-
+// No network, no store: a purchase is never paid, unless a test sets TestAnswersPaid.
 public static class GoogleIAB
 {
-	// For tests only: when true the store answers that every queried or bought product is paid.
+	// For tests only: when true the store answers that every bought product is paid.
 	// Default false; nothing in src/ or host/ may set it.
 	public static bool TestAnswersPaid;
 
@@ -15,25 +13,10 @@ public static class GoogleIAB
 		s_Initialized = true;
 	}
 
-	// Answers through GoogleIABManager's events, as the plugin does.
+	// The plugin answers through GoogleIABManager's inventory events, which nothing in src/ listens to, so there is
+	// nothing to answer here; the store holds no purchases.
 	public static void queryInventory(string[] skus)
 	{
-		if (!s_Initialized)
-		{
-			GoogleIABManager.OnQueryInventoryFailed("Billing is not initialized");
-			return;
-		}
-		List<GooglePurchase> purchases = new List<GooglePurchase>();
-		List<GoogleSkuInfo> skuInfos = new List<GoogleSkuInfo>();
-		foreach (string sku in skus)
-		{
-			skuInfos.Add(new GoogleSkuInfo(sku));
-			if (TestAnswersPaid)
-			{
-				purchases.Add(new GooglePurchase(sku));
-			}
-		}
-		GoogleIABManager.OnQueryInventorySucceeded(purchases, skuInfos);
 	}
 
 	// Answers through GoogleIABManager's events: unpaid (purchase failed, Google Play's response 6, an error)

@@ -1,13 +1,7 @@
 // Stand-in for Prime31's GoogleSkuInfo and GooglePurchase (billing plugin answers); src/ names
-// GoogleSkuInfo only; both carry just the product id that was asked for.
+// GoogleSkuInfo only as a list's type; a purchase carries the product id that was bought.
 public class GoogleSkuInfo
 {
-	public string productId { get; private set; }
-
-	internal GoogleSkuInfo(string productId)
-	{
-		this.productId = productId;
-	}
 }
 
 public class GooglePurchase
