@@ -11,16 +11,6 @@ using Object = UnityEngine.Object;
 /// </summary>
 public class MenuJobsTests
 {
-	/// <summary>A data folder holding a save with these coins and gems, for a game of its own.</summary>
-	static string SaveWith(int coins, int gems)
-	{
-		SaveTests.SaveWithCoins(coins);
-		GlobalVariables.m_AllData.m_PlayerData.m_Inventory.m_Gems = gems;
-		GlobalVariables.m_CanSave = true;
-		DataManager.Save();
-		return Player.CopyOf(Application.persistentDataPath);
-	}
-
 	/// <summary>The game of this process, in its main menu.</summary>
 	static Inventory InMenu()
 	{
@@ -34,7 +24,7 @@ public class MenuJobsTests
 	[Fact]
 	public void ASpellAtItsLastLevelCompletesItsAchievementOnceInTheMenu()
 	{
-		string[] screens = Player.Screens(Player.Play(SaveWith(0, 4), "frames 100", "tap MainWindow.ShowCharacterUI", "frames 15",
+		string[] screens = Player.Screens(Player.Play(SaveTests.SaveWithCoins(0, 4), "frames 100", "tap MainWindow.ShowCharacterUI", "frames 15",
 			"tap CharacterTab.OnTabClick 2", "frames 5", "tap SpellItem.Buy 1", "tap SpellItem.Buy 1", "tap SpellItem.Buy 1", "tap SpellItem.Buy 1",
 			"tap CharacterUI.Exit", "frames 10", "tap CharacterUI.OnAnimationEnd", "screen", "tap AchievementWindow.Exit",
 			"tap MainWindow.ShowSettings", "tap SettingsUI.Exit", "tap SettingsUI.OnAnimationEnd", "screen"));
@@ -58,7 +48,7 @@ public class MenuJobsTests
 	[Fact]
 	public void TheCharacterWindowUpgradesSpellsAndStatsWithGems()
 	{
-		string[] screens = Player.Screens(Player.Play(SaveWith(0, 2), "frames 100", "tap MainWindow.ShowCharacterUI", "frames 15",
+		string[] screens = Player.Screens(Player.Play(SaveTests.SaveWithCoins(0, 2), "frames 100", "tap MainWindow.ShowCharacterUI", "frames 15",
 			"tap SkillsItem.UpgradeHealth", "screen", "tap CharacterTab.OnTabClick 2", "frames 5", "tap SpellItem.Buy 2", "screen",
 			"tap SpellItem.Buy 2", "frames 1", "screen", "tap CharacterTab.OnTabClick 3", "frames 5", "screen"));
 		Assert.Contains("SkillsItem/m_HealthLabel: 2 / 10", screens[0]);

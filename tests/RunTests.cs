@@ -27,16 +27,6 @@ public class RunTests
 
 	static string[] Script(params IEnumerable<string>[] parts) { return parts.SelectMany(p => p).ToArray(); }
 
-	/// <summary>A data folder holding a save with these coins and gems, for a game of its own.</summary>
-	static string SaveWith(int coins, int gems)
-	{
-		SaveTests.SaveWithCoins(coins);
-		GlobalVariables.m_AllData.m_PlayerData.m_Inventory.m_Gems = gems;
-		GlobalVariables.m_CanSave = true;
-		DataManager.Save();
-		return Player.CopyOf(Application.persistentDataPath);
-	}
-
 	internal static int Number(string screen, string label)
 	{
 		Match match = Regex.Match(screen, Regex.Escape(label) + @": (-?\d+)");
@@ -48,7 +38,7 @@ public class RunTests
 	public void ARunStartsFromTheMenuOnARoadBuiltAheadAndEnemiesCome()
 	{
 		// Riding on for a minute and more (a death undone for a gem): a ride may start in runner mode, obstacles only for up to half a minute.
-		string[] screens = Screens(Player.Play(SaveWith(0, 10), Script(StartARun, new[] { "screen" },
+		string[] screens = Screens(Player.Play(SaveTests.SaveWithCoins(0, 10), Script(StartARun, new[] { "screen" },
 			Enumerable.Range(0, 25).SelectMany(i => new[] { "frames 90", "screen", "tap ResButtonGO" }))));
 		Assert.StartsWith("scene: Game  state: Continue", screens[0]);
 		Assert.Matches(@"road ahead: StartTile Cliff1 Cliff2 Cliff3|road ahead: Cliff1 Cliff2 Cliff3 \w+", screens[0]);
@@ -63,7 +53,7 @@ public class RunTests
 	public void TheSwordKillsEnemiesAndTheirBlowsHurtTheRider()
 	{
 		// Swinging for a minute and a half, a death undone for a gem each time: then the rider's end screen counts the kills.
-		string[] screens = Screens(Player.Play(SaveWith(0, 10), Script(StartARun, Enumerable.Range(0, 18).SelectMany(i => Swipes(5).Concat(new[] { "tap ResButtonGO" })),
+		string[] screens = Screens(Player.Play(SaveTests.SaveWithCoins(0, 10), Script(StartARun, Enumerable.Range(0, 18).SelectMany(i => Swipes(5).Concat(new[] { "tap ResButtonGO" })),
 			new[] { "frames 3000", "screen", "tap ResSkipButton", "frames 40", "screen" })));
 		Assert.Contains("state: WaitingResurrection", screens[0]);
 		Assert.Contains("state: GameOverMenu", screens[1]);
@@ -73,7 +63,7 @@ public class RunTests
 	[Fact]
 	public void TheRiderDiesResurrectsForAGemOnceDiesAgainAndTheCoinsOfTheRunAreSaved()
 	{
-		string[] screens = Screens(Player.Play(SaveWith(0, 1), Script(StartARun, new[] { "frames 4000", "screen", "tap ResButtonGO", "frames 3", "screen",
+		string[] screens = Screens(Player.Play(SaveTests.SaveWithCoins(0, 1), Script(StartARun, new[] { "frames 4000", "screen", "tap ResButtonGO", "frames 3", "screen",
 			"frames 4000", "screen", "tap ResSkipButton", "frames 40", "screen", "tap GameOverMenu.ReturnMainMenu", "frames 200", "screen",
 			"restart", "frames 100", "screen" })));
 		Assert.Contains("state: WaitingResurrection", screens[0]);
@@ -98,7 +88,7 @@ public class RunTests
 	public void TheFirstMissionFromTheMapCompletesAtTenKillsAndPaysOnce()
 	{
 		// Awakening: kill 10 enemies in one ride; each death is undone for a gem (the button shows only then).
-		string[] screens = Screens(Player.Play(SaveWith(0, 20), Script(new[] { "frames 100", "tap MainWindow.ShowSettings", "frames 2", "tap TutorialToggle",
+		string[] screens = Screens(Player.Play(SaveTests.SaveWithCoins(0, 20), Script(new[] { "frames 100", "tap MainWindow.ShowSettings", "frames 2", "tap TutorialToggle",
 			"tap SettingsUI.Exit", "tap SettingsUI.OnAnimationEnd", "tap MainWindow.OpenMissionMode", "frames 140", "touch 640 360", "tap MissionStartUI.StartGame",
 			"frames 600" }, Enumerable.Range(0, 40).SelectMany(i => Swipes(5).Concat(new[] { "tap ResButtonGO" })),
 			new[] { "frames 40", "screen", "tap MissionResultMenu.ReturnMainMenu", "frames 200", "screen" })));
