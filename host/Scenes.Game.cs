@@ -66,7 +66,7 @@ public static partial class Scenes
 		riderRagdoll.m_HorseRagdollGO.SetActive(false);
 		PlayerController controller = player.GetComponent<PlayerController>();
 		Player(controller, player.transform);
-		Fill(player);
+		WireAll(player);
 
 		// Managers.
 		GameObject managers = Node("Managers", null);
@@ -198,8 +198,8 @@ public static partial class Scenes
 		orientation.m_TutorialManager = tutorial; orientation.m_MainCamera = mainCamera;
 		orientation.m_LblInfo = Add<UILabel>("LblInfo", ui);
 
-		Fill(managers);
-		Fill(ui.gameObject);
+		WireAll(managers);
+		WireAll(ui.gameObject);
 		pause.gameObject.SetActive(false);
 		gameOver.gameObject.SetActive(false);
 		missionResult.gameObject.SetActive(false);
@@ -223,34 +223,6 @@ public static partial class Scenes
 	static T[] Many<T>(string name, Transform parent, int count) where T : Component
 	{
 		return Enumerable.Range(0, count).Select(i => Add<T>(name + i, parent)).ToArray();
-	}
-
-	// Transform and GameObject fields the code itself assigns (a scene leaves them empty, and the code tests some for null).
-	static readonly HashSet<string> s_RuntimeFields = new HashSet<string>(("TileManager.m_CurrentTile TileManager.m_PreviousTile Tile.m_PreviousTileTransform WayPoint.m_PreviousWayPoint "
-		+ "SpawnManager.m_SpawnPoint Runner.m_ArrowTransform EnemyBase.MY_TRANSFORM EnemyBase.m_PlayerTransform EnemyBase.m_AimPoint EnemyBase.m_CurrentTileTransform "
-		+ "EnemyBase.m_PreviousTileTransform EnemyBase.m_PreviousWpTransform EnemyBase.m_NextWPTransform MoveBase.MY_TRANSFORM AttackPreparationBase.MY_TRANSFORM "
-		+ "AttackBase.MY_TRANSFORM FleeBase.MY_TRANSFORM PlayerPassedBase.MY_TRANSFORM DeathBase.MY_TRANSFORM DeathBase.m_RagdollTransform DamageTakenBase.MY_TRANSFORM "
-		+ "Trap.MY_TRANSFORM FireBall.m_TargetWPTransform FixedTimeArrow.m_TrailTransform FixedTimeArrow.m_PlayerTransform BloodEmitter.m_VirtualParent "
-		+ "HeadBloodEmitter.m_VirtualParent Arrow.m_TargetEnemyTransform Arrow.m_TargetSymbolTransform Arrow.m_PlayerTransform Arrow.m_TrailTransform").Split(' '));
-
-	/// <summary>Wires a built tree (see Wire), each sound with its source, leaving empty the fields the code fills in itself, and gives unset arrays their empty value.</summary>
-	static void Fill(GameObject root)
-	{
-		WireAll(root);
-		foreach (SoundFx sound in root.GetComponentsInChildren<SoundFx>(true))
-			if (sound.GetComponent<AudioSource>() == null) sound.gameObject.AddComponent<AudioSource>();
-		foreach (MonoBehaviour mb in root.GetComponentsInChildren<MonoBehaviour>(true).Where(mb => mb.GetType().Assembly == typeof(GlobalVariables).Assembly))
-			for (Type type = mb.GetType(); type != typeof(MonoBehaviour) && type != null; type = type.BaseType)
-				foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
-				{
-					Component placeholder = field.GetValue(mb) as Transform ?? (field.GetValue(mb) as GameObject)?.transform;
-					if (s_RuntimeFields.Contains(type.Name + "." + field.Name) && placeholder != null && placeholder.name == field.Name && placeholder.transform.parent == mb.transform)
-					{
-						Object.DestroyImmediate(placeholder.gameObject);
-						field.SetValue(mb, null);
-					}
-					if (field.FieldType.IsArray && field.GetValue(mb) == null) field.SetValue(mb, Array.CreateInstance(field.FieldType.GetElementType(), 0));
-				}
 	}
 
 	/// <summary>A HUD bar (or combo indicator) with its progress bar.</summary>
@@ -319,7 +291,7 @@ public static partial class Scenes
 			gate.m_DrawbridgeAnimationComponent.playAutomatically = false;
 			gate.m_DrawbridgeAnimationComponent.clip = AnimationClip.Placeholder("CastleDoor_Open");
 		}
-		Fill(go);
+		WireAll(go);
 		return go;
 	}
 
@@ -446,7 +418,7 @@ public static partial class Scenes
 		FieldInfo mask = typeof(T).GetField("m_TileLayerMask");
 		if (mask != null) mask.SetValue(component, (LayerMask)TileMask);
 		if (setup != null) setup(component);
-		Fill(go);
+		WireAll(go);
 		return go;
 	}
 
@@ -480,7 +452,7 @@ public static partial class Scenes
 		ragdoll.m_BloodEmitterNodes = blood.ToArray();
 		ragdoll.m_ForcePoint = joints[3];
 		Node("Mesh", go.transform, typeof(SkinnedMeshRenderer));
-		Fill(go);
+		WireAll(go);
 		return go;
 	}
 
@@ -588,7 +560,7 @@ public static partial class Scenes
 		foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
 			foreach (FieldInfo field in mb.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
 				if (field.FieldType == typeof(string) && field.Name.Contains("Ani") && field.GetValue(mb) == null) field.SetValue(mb, field.Name.Substring(2));
-		Fill(go);
+		WireAll(go);
 		return go;
 	}
 

@@ -146,7 +146,7 @@ public static partial class Scenes
 		manager.m_LowQualityTexturedMaterials = new Material[0];
 		manager.m_HighQualityTextureNames = new string[0];
 		WireAll(ui.gameObject);
-		foreach (GameObject root in new[] { ui.gameObject, main.m_MarketTabPrefab, main.m_MarketItemPrefab, main.m_CharacterTabPrefab, main.m_SpellItemPrefab })
+		foreach (GameObject root in new[] { main.m_MarketTabPrefab, main.m_MarketItemPrefab, main.m_CharacterTabPrefab, main.m_SpellItemPrefab })
 			Sounds(root);
 		foreach (GameObject window in new[] { market.gameObject, character.gameObject, settings.gameObject, start.gameObject, achievementWindow.gameObject, main.m_InAppUIGO, main.m_CreditsUIGO })
 		{
@@ -375,16 +375,6 @@ public static partial class Scenes
 		go.GetComponent<UISlider>().onChange.Add(new EventDelegate((MonoBehaviour)go.GetComponent(binding), "ValueChanged"));
 	}
 
-	/// <summary>Gives each sound under the root what a scene's SoundFx has: an AudioSource and a (serialized, so never
-	/// null) source list.</summary>
-	static void Sounds(GameObject root)
-	{
-		foreach (SoundFx fx in root.GetComponentsInChildren<SoundFx>(true))
-		{
-			if (fx.GetComponent<AudioSource>() == null) fx.gameObject.AddComponent<AudioSource>();
-			if (fx.m_AudioSources == null) fx.m_AudioSources = new AudioSource[0];
-		}
-	}
 
 	/// <summary>The spinning progress indicator, hidden until a script shows it.</summary>
 	static GameObject Spinner(Transform parent)

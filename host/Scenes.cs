@@ -2,6 +2,7 @@
 // project's components the scene holds and sets the inspector fields the jobs read. Art is a blank placeholder.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -43,6 +44,7 @@ public static partial class Scenes
 		for (Type type = component.GetType(); type != typeof(MonoBehaviour) && type != null; type = type.BaseType)
 			foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
 			{
+				if (s_RuntimeFields.Contains(type.Name + "." + field.Name)) continue;
 				object value = field.GetValue(component);
 				if (value != null && (!(value is Object) || (Object)value != null)) continue;
 				if (field.FieldType.IsArray) field.SetValue(component, Array.CreateInstance(field.FieldType.GetElementType(), 0));
@@ -57,10 +59,30 @@ public static partial class Scenes
 		return component;
 	}
 
-	/// <summary>Wires every project component under a root (see Wire).</summary>
+	/// <summary>Wires every project component under a root (see Wire), each sound with its source.</summary>
 	static void WireAll(GameObject root)
 	{
 		foreach (MonoBehaviour mb in root.GetComponentsInChildren<MonoBehaviour>(true).ToArray())
 			if (mb.GetType().Assembly == typeof(GlobalVariables).Assembly) Wire(mb);
+		Sounds(root);
 	}
+
+	/// <summary>Gives each sound under the root what a scene's SoundFx has: an AudioSource and a (serialized, so never
+	/// null) source list.</summary>
+	static void Sounds(GameObject root)
+	{
+		foreach (SoundFx fx in root.GetComponentsInChildren<SoundFx>(true))
+		{
+			if (fx.GetComponent<AudioSource>() == null) fx.gameObject.AddComponent<AudioSource>();
+			if (fx.m_AudioSources == null) fx.m_AudioSources = new AudioSource[0];
+		}
+	}
+
+	// Transform and GameObject fields the code itself assigns (a scene leaves them empty, and the code tests some for null).
+	static readonly HashSet<string> s_RuntimeFields = new HashSet<string>(("TileManager.m_CurrentTile TileManager.m_PreviousTile Tile.m_PreviousTileTransform WayPoint.m_PreviousWayPoint "
+		+ "SpawnManager.m_SpawnPoint Runner.m_ArrowTransform EnemyBase.MY_TRANSFORM EnemyBase.m_PlayerTransform EnemyBase.m_AimPoint EnemyBase.m_CurrentTileTransform "
+		+ "EnemyBase.m_PreviousTileTransform EnemyBase.m_PreviousWpTransform EnemyBase.m_NextWPTransform MoveBase.MY_TRANSFORM AttackPreparationBase.MY_TRANSFORM "
+		+ "AttackBase.MY_TRANSFORM FleeBase.MY_TRANSFORM PlayerPassedBase.MY_TRANSFORM DeathBase.MY_TRANSFORM DeathBase.m_RagdollTransform DamageTakenBase.MY_TRANSFORM "
+		+ "Trap.MY_TRANSFORM FireBall.m_TargetWPTransform FixedTimeArrow.m_TrailTransform FixedTimeArrow.m_PlayerTransform BloodEmitter.m_VirtualParent "
+		+ "HeadBloodEmitter.m_VirtualParent Arrow.m_TargetEnemyTransform Arrow.m_TargetSymbolTransform Arrow.m_PlayerTransform Arrow.m_TrailTransform").Split(' '));
 }
