@@ -5,10 +5,10 @@
 //                            a property instead of a method is set to arg (a slider dragged to a value)
 //   tap Name                 tap the active object of that name (NGUI's OnClick: a toggle flips, a button runs onClick)
 //   touch X Y | drag X1 Y1 X2 Y2 [X3 Y3 ...] [frames] | key K | tilt X Y Z
-//   screen                   print the scene, the game state and every active label, toggle and slider
-//                            (in the menu also the rider shown; in a run the rider, the road ahead and the enemies)
+//   screen                   print the scene, the game state, the music and sounds, the buttons and every active text, label,
+//                            toggle and slider (in the menu also the rider shown; in a run the rider, the road ahead and the enemies)
 //   restart                  end the program and start it again on the rest of the input (saved data kept)
-//   quit
+//   quit                     stop (sent to the background first, as a device closing the game does)
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -32,15 +32,21 @@ public static class Program
 			if (output == null) break;
 			if (output.Length > 0) Console.WriteLine(output);
 		}
+		Background();
 		return 0;
+	}
+
+	/// <summary>Closing the game on a device first sends it to the background: each script's OnApplicationPause(true) runs (and saves).</summary>
+	static void Background()
+	{
+		foreach (GameObject go in Object.FindObjectsOfType<MonoBehaviour>().Select(mb => mb.gameObject).Distinct().ToArray())
+			go.SendMessage("OnApplicationPause", true, SendMessageOptions.DontRequireReceiver);
 	}
 
 	/// <summary>A new run of this program fed the rest of the input, as a player closing and reopening the game.</summary>
 	static int Restart(TextReader input)
 	{
-		// Closing the game on a device first sends it to the background: each script's OnApplicationPause(true) runs (and saves).
-		foreach (GameObject go in Object.FindObjectsOfType<MonoBehaviour>().Select(mb => mb.gameObject).Distinct().ToArray())
-			go.SendMessage("OnApplicationPause", true, SendMessageOptions.DontRequireReceiver);
+		Background();
 		string self = Environment.ProcessPath;
 		System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo(self) { RedirectStandardInput = true, UseShellExecute = false };
 		if (System.IO.Path.GetFileNameWithoutExtension(self) == "dotnet") start.ArgumentList.Add(typeof(Program).Assembly.Location);
@@ -125,6 +131,7 @@ public static class Program
 		}
 		Type type = typeof(GlobalVariables).Assembly.GetType(handler.Substring(0, dot)) ?? typeof(Object).Assembly.GetType(handler.Substring(0, dot));
 		if (type == null) return "no type " + handler.Substring(0, dot);
+		if (!typeof(Component).IsAssignableFrom(type)) return "no active " + type.Name;
 		Component[] found = InOrder(Object.FindObjectsOfType(type).Cast<Component>()).ToArray();
 		if (found.Length < index) return "no active " + type.Name + " #" + index;
 		MonoBehaviour target = (MonoBehaviour)found[index - 1];
@@ -188,6 +195,17 @@ public static class Program
 				Vector3 at = runner.transform.InverseTransformPoint(enemy.transform.position);
 				if (at.z > -5f && at.z < 60f) lines.Add("  enemy: " + enemy.m_EnemySubType + (at.x < 0f ? " left " : " right ") + at.magnitude.ToString("0"));
 			}
+		// What is heard: the music playing with its volume, and the sound effects started since the last screen with their volumes.
+		if (MusicManager.instance != null)
+			foreach (AudioSource music in MusicManager.instance.GetComponentsInChildren<AudioSource>().Where(m => m.isPlaying))
+				lines.Add("music: " + music.name + " " + music.volume.ToString("0.00"));
+		string[] sounds = AudioSource.s_Started.Where(a => a != null && (MusicManager.instance == null || !a.transform.IsChildOf(MusicManager.instance.transform))).GroupBy(a => a.name).Select(g => g.Key + " " + g.Last().volume.ToString("0.00")).ToArray();
+		AudioSource.s_Started.Clear();
+		if (sounds.Length > 0) lines.Add("sounds: " + string.Join(" ", sounds));
+		// The buttons that may be tapped, by name, and the on-screen texts (the countdown after a pause).
+		string[] buttons = InOrder(Object.FindObjectsOfType<UIButton>()).Where(b => b.enabled).Select(b => b.name).ToArray();
+		if (buttons.Length > 0) lines.Add("buttons: " + string.Join(" ", buttons));
+		foreach (GUIText text in Object.FindObjectsOfType<GUIText>()) if (text.enabled && text.text.Length > 0) lines.Add("  text: " + text.text);
 		foreach (UILabel label in InOrder(Object.FindObjectsOfType<UILabel>()))
 			if (label.enabled && !string.IsNullOrEmpty(label.text))
 				lines.Add("  " + Path(label.transform) + ": " + label.text.Replace("\n", " / "));

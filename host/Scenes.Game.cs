@@ -560,6 +560,10 @@ public static partial class Scenes
 		foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
 			foreach (FieldInfo field in mb.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
 				if (field.FieldType == typeof(string) && field.Name.Contains("Ani") && field.GetValue(mb) == null) field.SetValue(mb, field.Name.Substring(2));
+		// The enemy's looping sound, which the pool's reset looks for (ObjectPool.AddTheEnemyToPool), held in a pause, a wait for resurrection and a game over.
+		GameObject loop = Node("LoopSound", go.transform, typeof(AudioSource), typeof(SoundManager));
+		loop.GetComponent<AudioSource>().loop = true;
+		loop.GetComponent<SoundManager>().m_RestrictedStates = new[] { GlobalVariables.GameStates.Pause, GlobalVariables.GameStates.WaitingResurrection, GlobalVariables.GameStates.GameOverMenu };
 		WireAll(go);
 		return go;
 	}

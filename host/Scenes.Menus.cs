@@ -27,6 +27,8 @@ public static partial class Scenes
 		music.m_MainMenuMusic = Add<AudioSource>("MainMenuMusic", music.transform);
 		music.m_InGameMusic = Add<AudioSource>("InGameMusic", music.transform);
 		music.m_PlayerDeathMusic = Add<AudioSource>("PlayerDeathMusic", music.transform);
+		foreach (AudioSource track in music.GetComponentsInChildren<AudioSource>()) track.loop = true;
+		Sounds(music.gameObject);
 		manager.m_MusicsPrefab = music.gameObject;
 		manager.m_ItemSelection = items;
 		manager.m_ScreenFade = fade;

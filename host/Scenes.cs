@@ -68,7 +68,7 @@ public static partial class Scenes
 	}
 
 	/// <summary>Gives each sound under the root what a scene's SoundFx has: an AudioSource and a (serialized, so never
-	/// null) source list.</summary>
+	/// null) source list; and each source its clip.</summary>
 	static void Sounds(GameObject root)
 	{
 		foreach (SoundFx fx in root.GetComponentsInChildren<SoundFx>(true))
@@ -76,6 +76,9 @@ public static partial class Scenes
 			if (fx.GetComponent<AudioSource>() == null) fx.gameObject.AddComponent<AudioSource>();
 			if (fx.m_AudioSources == null) fx.m_AudioSources = new AudioSource[0];
 		}
+		// Sounds are art: each source gets a blank placeholder clip of a second.
+		foreach (AudioSource source in root.GetComponentsInChildren<AudioSource>(true))
+			if (source.clip == null) source.clip = AudioClip.Create(source.name, 44100, 1, 44100, false);
 	}
 
 	// Transform and GameObject fields the code itself assigns (a scene leaves them empty, and the code tests some for null).

@@ -38,7 +38,8 @@ public class MenuJobsTests
 	public void AnUnpaidPurchaseShowsTheFailedAlertAndCreditsNothing()
 	{
 		string[] screens = Player.Screens(Player.Play(Player.NewDataFolder(), "frames 100", "tap MainWindow.ShowInAppUI", "tap InAppItem.Buy 3",
-			"screen", "tap AlertUI.Close", "tap InAppUI.Exit", "restart", "frames 100", "screen"));
+			"screen", "tap AlertUI.Close", "tap InAppUI.Exit", "restart", "frames 100", "screen", "tap GoogleIAB.purchaseProduct"));
+		Assert.Contains("no active GoogleIAB", screens[1]);
 		Assert.Contains("AlertUI/Message: The payment was not made", screens[0]);
 		Assert.Contains("coins: 0  gems: 0", screens[0]);
 		Assert.Contains("coins: 0  gems: 0", screens[1]);

@@ -15,9 +15,25 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void MusicPlaysFromTheFirstStartAndTheSlidersSetTheVolumes()
+	{
+		string[] screens = Player.Screens(Player.Play(Player.NewDataFolder(), "frames 1", "screen", "frames 100", "screen",
+			"tap MainWindow.ShowSettings", "frames 2", "screen", "tap UISlider.value 1 0.25", "tap UISlider.value 2 0.8", "tap SettingsUI.Exit", "frames 2", "screen", "screen"));
+		// The menu's music fades in on the first start and goes on through the speed check: the slider's 0.5 times the menu's 0.4.
+		Assert.StartsWith("scene: FpsCheck", screens[0]);
+		Assert.Contains("music: MainMenuMusic 0.00", screens[0]);
+		Assert.Contains("music: MainMenuMusic 0.20", screens[1]);
+		Assert.Contains("sounds: m_SettingsOpenSound 0.50", screens[2]);
+		Assert.Contains("music: MainMenuMusic 0.10", screens[3]);
+		Assert.Contains("sounds: m_SettingsCloseSound 0.80", screens[3]);
+		Assert.DoesNotContain("sounds:", screens[4]);
+	}
+
+	[Fact]
 	public void MarketSellsWhatThePlayerCanPayAndRefusesTheRest()
 	{
-		string[] screens = Player.Screens(Player.Play(SaveTests.SaveWithCoins(3000), "frames 100",
+		string folder = SaveTests.SaveWithCoins(3000);
+		string[] screens = Player.Screens(Player.Play(folder, "frames 100",
 			"tap MainWindow.ShowMarketUI", "frames 15", "tap MarketTab.CreateItems 5", "frames 5",
 			"tap MarketItem.Buy 3", "screen", "tap MarketItem.Buy 1", "frames 1", "screen"));
 		Assert.Contains("coins: 750", screens[0]);
@@ -25,6 +41,8 @@ public class MenuTests
 		Assert.Contains("MarketItem(Clone)/EquipButton/Label: Equip", screens[0]);
 		Assert.Contains("coins: 750", screens[1]);
 		Assert.Contains("Not enough money", screens[1]);
+		// Quitting sends the game to the background first, which saves the purchase.
+		Assert.Contains("coins: 750", Player.Play(folder, "frames 100", "screen"));
 	}
 
 	[Fact]

@@ -137,7 +137,7 @@ public class PlayerTests
 	public void LeftSwingsKillAnEnemy()
 	{
 		string[] screens = Play(SeasonedRider(false), Swings(80, SwingLeft));
-		Assert.Contains(screens, s => s.Contains("rider: AttackLeft"));
+		Assert.Contains(screens, s => s.Contains("rider: AttackLeft") && Regex.IsMatch(s, "sounds: .*m_SwingSound"));
 		Assert.DoesNotContain(screens, s => s.Contains("rider: AttackRight"));
 		Assert.True(MostKills(screens) > 0);
 	}

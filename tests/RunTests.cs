@@ -53,11 +53,13 @@ public class RunTests
 	public void TheSwordKillsEnemiesAndTheirBlowsHurtTheRider()
 	{
 		// Swinging for a minute and a half, a death undone for a gem each time: then the rider's end screen counts the kills.
-		string[] screens = Screens(Player.Play(SaveTests.SaveWithCoins(0, 10), Script(StartARun, Enumerable.Range(0, 18).SelectMany(i => Swipes(5).Concat(new[] { "tap ResButtonGO" })),
-			new[] { "frames 3000", "screen", "tap ResSkipButton", "frames 40", "screen" })));
+		// After more than 1,024 s of game time (a long session), the restart's fade in slow motion still ends.
+		string[] screens = Screens(Player.Play(SaveTests.SaveWithCoins(0, 10), Script(new[] { "frames 31000" }, StartARun, Enumerable.Range(0, 18).SelectMany(i => Swipes(5).Concat(new[] { "tap ResButtonGO" })),
+			new[] { "frames 3000", "screen", "tap ResSkipButton", "frames 40", "screen", "tap GameOverMenu.RestartGame", "frames 700", "screen" })));
 		Assert.Contains("state: WaitingResurrection", screens[0]);
 		Assert.Contains("state: GameOverMenu", screens[1]);
 		Assert.True(Number(screens[1], "m_LbKillValue") > 0, screens[1]);
+		Assert.Contains("state: Continue", screens[2]);
 	}
 
 	[Fact]
@@ -108,13 +110,15 @@ public class RunTests
 	public void PauseStopsTheRideAndResumingCountsDownToIt()
 	{
 		string[] screens = Screens(Player.Play(Player.NewDataFolder(), Script(StartARun, new[] { "frames 30", "tap PauseButton", "screen", "frames 90", "screen",
-			"tap MenuUI.ClosePauseMenu", "frames 30", "screen", "frames 120", "screen" })));
+			"tap MenuUI.ClosePauseMenu", "frames 45", "screen", "frames 105", "screen" })));
 		string at = Regex.Match(screens[0], @"at: \S+").Value;
 		Assert.Contains("state: Pause", screens[0]);
 		Assert.Contains("state: Pause", screens[1]);
 		Assert.Contains(at, screens[1]);
 		Assert.Contains("state: Pause", screens[2]);
+		Assert.Contains("  text: 2", screens[2]);
 		Assert.Contains("state: Continue", screens[3]);
+		Assert.DoesNotContain("  text: ", screens[3]);
 		Assert.DoesNotContain(at, screens[3]);
 	}
 
@@ -125,6 +129,7 @@ public class RunTests
 		string[] screens = Screens(Player.Play(Player.NewDataFolder(), Script(new[] { "frames 950" }, StartARun.Skip(1),
 			new[] { "frames 4000", "screen", "tap FreeResurrectButton", "frames 3", "screen" })));
 		Assert.Contains("state: WaitingResurrection", screens[0]);
+		Assert.Contains("buttons: FreeResurrectButton ResButtonGO ResSkipButton", screens[0]);
 		Assert.Contains("gems: 0", screens[0]);
 		Assert.DoesNotContain("state: WaitingResurrection", screens[1]);
 		Assert.Contains("health: 53", screens[1]);

@@ -25,6 +25,8 @@ namespace UnityEngine
 		public bool mute;
 		public float maxDistance = 500f;
 		public float time;
+		/// <summary>The sources started since the host last looked (the host prints them).</summary>
+		internal static readonly System.Collections.Generic.List<AudioSource> s_Started = new System.Collections.Generic.List<AudioSource>();
 
 		/// <summary>A source whose object was deactivated or that was disabled has stopped, as in Unity.</summary>
 		public bool isPlaying
@@ -40,7 +42,7 @@ namespace UnityEngine
 		public void Play()
 		{
 			if (clip == null) return;
-			if (!m_Paused) time = 0f;
+			if (!m_Paused) { time = 0f; s_Started.Add(this); }
 			m_Playing = true;
 			m_Paused = false;
 		}

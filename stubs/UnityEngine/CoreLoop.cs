@@ -13,9 +13,11 @@ namespace UnityEngine
 		public static float fixedDeltaTime = 0.02f;
 		public static float deltaTime { get; internal set; }
 		public static float unscaledDeltaTime { get; internal set; }
-		public static float time { get; internal set; }
-		public static float realtimeSinceStartup { get; internal set; }
-		public static float timeSinceLevelLoad { get { return time - EngineHost.s_LevelLoadTime; } }
+		// The clocks are kept in double, as the engine does, so that a small step still counts late in a long session.
+		internal static double s_Time, s_RealTime;
+		public static float time { get { return (float)s_Time; } }
+		public static float realtimeSinceStartup { get { return (float)s_RealTime; } }
+		public static float timeSinceLevelLoad { get { return (float)(s_Time - EngineHost.s_LevelLoadTime); } }
 		public static int frameCount { get; internal set; }
 	}
 
@@ -23,13 +25,13 @@ namespace UnityEngine
 	{
 		static readonly Dictionary<string, Action> s_SceneBuilders = new Dictionary<string, Action>();
 		internal static readonly List<Object> s_PendingDestroy = new List<Object>();
-		internal static readonly List<KeyValuePair<float, Object>> s_TimedDestroy = new List<KeyValuePair<float, Object>>();
+		internal static readonly List<KeyValuePair<double, Object>> s_TimedDestroy = new List<KeyValuePair<double, Object>>();
 		static List<GameObject> s_Building;
 		static string s_PendingLevel;
 		static AsyncOperation s_PendingOperation;
 		static bool s_InFrame;
 		static float s_FixedAccumulator;
-		internal static float s_LevelLoadTime;
+		internal static double s_LevelLoadTime;
 
 		/// <summary>Seconds of real time that one frame stands for (the host runs frames as fast as it can).</summary>
 		public static float FrameSeconds = 1f / 30f;
@@ -66,8 +68,9 @@ namespace UnityEngine
 			Object.s_AllGameObjects.Clear();
 			s_PendingDestroy.Clear(); s_TimedDestroy.Clear(); Errors.Clear();
 			s_PendingLevel = null; s_Building = null; s_FixedAccumulator = 0f; s_LevelLoadTime = 0f;
-			Time.time = Time.realtimeSinceStartup = 0f; Time.timeScale = 1f; Time.frameCount = 0;
+			Time.s_Time = Time.s_RealTime = 0d; Time.timeScale = 1f; Time.frameCount = 0;
 			Input.ResetInput();
+			AudioSource.s_Started.Clear();
 		}
 
 		internal static void Report(Exception e, Object context, string method)
@@ -169,7 +172,7 @@ namespace UnityEngine
 			s_PendingLevel = null; s_PendingOperation = null;
 			if (!s_SceneBuilders.TryGetValue(name, out Action builder)) throw new ArgumentException("No scene named " + name);
 			foreach (GameObject go in Object.s_AllGameObjects.Where(g => g.transform.parent == null && !g.m_DontDestroyOnLoad && !g.m_IsAsset).ToArray()) DestroyNow(go);
-			s_LevelLoadTime = Time.time;
+			s_LevelLoadTime = Time.s_Time;
 			LoadedLevelName = name;
 			Build(builder);
 			if (operation != null) operation.m_IsDone = true;
@@ -200,20 +203,25 @@ namespace UnityEngine
 				Time.frameCount++;
 				Time.unscaledDeltaTime = FrameSeconds;
 				Time.deltaTime = FrameSeconds * Time.timeScale;
-				Time.realtimeSinceStartup += FrameSeconds;
-				foreach (MonoBehaviour mb in LiveBehaviours())
-					if (!mb.m_Started && mb.m_Awoken && mb.m_Enabled && !mb.m_Destroyed) { mb.m_Started = true; mb.CallIfDefined("Start"); }
+				Time.s_RealTime += FrameSeconds;
+				// A behaviour created by another's Start gets its own Start in the same frame, before the updates.
+				for (bool started = true; started; )
+				{
+					started = false;
+					foreach (MonoBehaviour mb in LiveBehaviours())
+						if (!mb.m_Started && mb.m_Awoken && mb.m_Enabled && !mb.m_Destroyed) { started = mb.m_Started = true; mb.CallIfDefined("Start"); }
+				}
 				s_FixedAccumulator += Time.deltaTime;
-				float frameEnd = Time.time + Time.deltaTime;
+				double frameEnd = Time.s_Time + Time.deltaTime;
 				while (s_FixedAccumulator >= Time.fixedDeltaTime && Time.fixedDeltaTime > 0f)
 				{
 					s_FixedAccumulator -= Time.fixedDeltaTime;
-					Time.time = Math.Min(Time.time + Time.fixedDeltaTime, frameEnd);
+					Time.s_Time = Math.Min(Time.s_Time + Time.fixedDeltaTime, frameEnd);
 					Time.deltaTime = Time.fixedDeltaTime;
 					Call("FixedUpdate");
 					Physics.ProcessTriggers();
 				}
-				Time.time = frameEnd;
+				Time.s_Time = frameEnd;
 				Time.deltaTime = FrameSeconds * Time.timeScale;
 				if (input != null) input();
 				Call("Update");
@@ -234,7 +242,7 @@ namespace UnityEngine
 						}
 				}
 				Call("LateUpdate");
-				foreach (KeyValuePair<float, Object> timed in s_TimedDestroy.Where(p => p.Key <= Time.time).ToArray())
+				foreach (KeyValuePair<double, Object> timed in s_TimedDestroy.Where(p => p.Key <= Time.s_Time).ToArray())
 				{
 					s_TimedDestroy.Remove(timed);
 					s_PendingDestroy.Add(timed.Value);

@@ -37,7 +37,7 @@ namespace UnityEngine
 		{
 			if (IsNull(obj)) return;
 			if (t <= 0f) EngineHost.s_PendingDestroy.Add(obj);
-			else EngineHost.s_TimedDestroy.Add(new KeyValuePair<float, Object>(Time.time + t, obj));
+			else EngineHost.s_TimedDestroy.Add(new KeyValuePair<double, Object>(Time.s_Time + t, obj));
 		}
 		public static void DestroyImmediate(Object obj) { EngineHost.DestroyNow(obj); }
 
@@ -322,8 +322,8 @@ namespace UnityEngine
 		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.Stop(); }
 		public void StopAllCoroutines() { foreach (Coroutine c in m_Coroutines.ToArray()) c.Stop(); }
 
-		public void Invoke(string methodName, float time) { m_Invokes.Add(new Invocation { m_MethodName = methodName, m_Time = Time.time + time, m_Repeat = -1f }); }
-		public void InvokeRepeating(string methodName, float time, float repeatRate) { m_Invokes.Add(new Invocation { m_MethodName = methodName, m_Time = Time.time + time, m_Repeat = repeatRate }); }
+		public void Invoke(string methodName, float time) { m_Invokes.Add(new Invocation { m_MethodName = methodName, m_Time = Time.s_Time + time, m_Repeat = -1f }); }
+		public void InvokeRepeating(string methodName, float time, float repeatRate) { m_Invokes.Add(new Invocation { m_MethodName = methodName, m_Time = Time.s_Time + time, m_Repeat = repeatRate }); }
 		public void CancelInvoke() { m_Invokes.Clear(); }
 		public void CancelInvoke(string methodName) { m_Invokes.RemoveAll(i => i.m_MethodName == methodName); }
 		public bool IsInvoking(string methodName) { return m_Invokes.Any(i => i.m_MethodName == methodName); }
@@ -333,7 +333,7 @@ namespace UnityEngine
 		{
 			foreach (Invocation inv in m_Invokes.ToArray())
 			{
-				if (inv.m_Time > Time.time || !m_Invokes.Contains(inv)) continue;
+				if (inv.m_Time > Time.s_Time || !m_Invokes.Contains(inv)) continue;
 				if (inv.m_Repeat < 0f) m_Invokes.Remove(inv); else inv.m_Time += Math.Max(inv.m_Repeat, 0.0001f);
 				CallIfDefined(inv.m_MethodName);
 			}
@@ -343,7 +343,8 @@ namespace UnityEngine
 	internal class Invocation
 	{
 		public string m_MethodName;
-		public float m_Time, m_Repeat;
+		public double m_Time;
+		public float m_Repeat;
 	}
 
 	public class YieldInstruction {}
@@ -374,7 +375,7 @@ namespace UnityEngine
 		readonly Stack<IEnumerator> m_Stack = new Stack<IEnumerator>();
 		internal bool m_Done;
 		internal int m_LastStepFrame = Time.frameCount;
-		float m_WaitUntil = float.MinValue;
+		double m_WaitUntil = double.MinValue;
 		object m_WaitingFor;
 
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
@@ -391,7 +392,7 @@ namespace UnityEngine
 			{
 				if (m_WaitingFor is Coroutine c) return c.m_Done;
 				if (m_WaitingFor is AsyncOperation op) return op.isDone;
-				return Time.time >= m_WaitUntil;
+				return Time.s_Time >= m_WaitUntil;
 			}
 		}
 
@@ -407,9 +408,9 @@ namespace UnityEngine
 				if (!moved) { m_Stack.Pop(); continue; }
 				object current = top.Current;
 				m_WaitingFor = null;
-				m_WaitUntil = float.MinValue;
+				m_WaitUntil = double.MinValue;
 				if (current is IEnumerator nested) { m_Stack.Push(nested); continue; }
-				if (current is WaitForSeconds wait) m_WaitUntil = Time.time + wait.m_Seconds;
+				if (current is WaitForSeconds wait) m_WaitUntil = Time.s_Time + wait.m_Seconds;
 				else if (current is Coroutine || current is AsyncOperation) m_WaitingFor = current;
 				return;
 			}
