@@ -575,7 +575,9 @@ public static partial class Scenes
 				case ArcherAttackPreparation p: p.m_RoadSlopeThreshold = 0.5f; p.m_IdleAnimation = "Idle"; break;
 				case MageAttackPreparation p: p.m_RoadSlopeThreshold = 0.5f; p.m_IdleAnimation = "Idle"; break;
 				case TrapperAttackPreparation p: p.m_RunAnimation = "Run"; p.m_IdleAnimation = "Idle"; p.m_SideWalkAnimation = "SideWalk"; p.m_PursuitSpeedFactor = 1f; p.m_TrapCount = 2;
-					p.m_TrapHalfLengthPositionPercentage = 0.2f; break;
+					p.m_TrapHalfLengthPositionPercentage = 0.2f;
+					// The trap is laid a waypoint (8) before the Trapper and arms 0.9 s later: laid 25 away, it lies ahead of the rider when it arms.
+					enemy.m_AttackStartDistance = 625f; break;
 				case HorsemanAttackPreparation p: p.m_ChargeAnimation = "Charge"; break;
 				case HorseArcherAttackPreparation p: p.m_IdleAnimation = "Idle"; p.m_AttackAngleThreshold = 60f; p.m_BodyRotationFactor = 1f; break;
 				case HorseWarriorAttackPreparation p: p.m_MaxSpeedDifferenceValue = 1f; p.m_MinSpeedDifferenceValue = 0.2f; p.m_PursuitDistance = 100f;

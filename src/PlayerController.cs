@@ -13,7 +13,8 @@ public class PlayerController : MonoBehaviour
 	public float m_Acceleration = 2f;
 	// Sideways speed at full steering, in the same units as m_PlayerSpeed.
 	public float m_SteerSpeed = 2f;
-	public float m_JumpSpeed = 6f;
+	// A jump peaks at m_JumpSpeed² / (2 m_Gravity) = 2.5: over the low obstacles (1.5 high), not over the tall ones (3).
+	public float m_JumpSpeed = 10f;
 	public float m_Gravity = 20f;
 	public float m_ImpactDuration = 0.3f;
 
@@ -141,6 +142,11 @@ public class PlayerController : MonoBehaviour
 		if (GlobalVariables.m_CurrentGameState != GlobalVariables.GameStates.StartAnimation)
 		{
 			move.x += m_Steer * m_SteerSpeed * scaledTime;
+			// Road assist eases a rider that is not steered back to the middle of the road, at the steering speed.
+			if (m_Steer == 0f && GlobalVariables.m_AllData.m_RoadAssist)
+			{
+				move.x -= Mathf.Clamp(m_PositionOnRoadWith * HalfWidth(Progress()), -m_SteerSpeed * scaledTime, m_SteerSpeed * scaledTime);
+			}
 		}
 		if (_ImpactTime < m_ImpactDuration)
 		{

@@ -35,7 +35,7 @@ public class PlayerTests
 		return folder;
 	}
 
-	static string[] Play(string folder, IEnumerable<string> lines) { return Player.Screens(Player.Play(folder, IntoTheRun.Concat(lines).ToArray())); }
+	static string[] Play(string folder, IEnumerable<string> lines, int seed = 2) { return Player.Screens(Player.Play(seed, folder, IntoTheRun.Concat(lines).ToArray())); }
 
 	/// <summary>Swings (left, right or both in turn) with a look at the screen after each.</summary>
 	static IEnumerable<string> Swings(int count, params string[] swings)
@@ -115,12 +115,19 @@ public class PlayerTests
 	}
 
 	[Fact]
-	public void TiltingSteersTheRiderLeftThenRight()
+	public void TiltingSteersTheRiderLeftThenRightAndRoadAssistBringsItBack()
 	{
-		string[] screens = Play(SeasonedRider(false), new[] { "screen", "tilt -0.6 0 -0.8", "frames 30", "screen", "tilt 0.6 0 -0.8", "frames 60", "screen" });
-		Assert.Contains("across: 0.00", Rider(screens[0]));
-		Assert.Contains("across: -1.00", Rider(screens[1]));
-		Assert.Contains("across: 1.00", Rider(screens[2]));
+		// Let go, the rider keeps its place; with road assist turned on in the settings it eases back to the middle.
+		foreach (bool assist in new[] { false, true })
+		{
+			string[] settings = assist ? new[] { "frames 100", "tap MainWindow.ShowSettings", "frames 2", "tap RoadAssistToggle", "tap SettingsUI.Exit", "tap SettingsUI.OnAnimationEnd" } : new string[0];
+			string[] screens = Player.Screens(Player.Play(SeasonedRider(false), settings.Concat(IntoTheRun).Concat(new[] { "screen", "tilt -0.6 0 -0.8", "frames 30", "screen",
+				"tilt 0.6 0 -0.8", "frames 60", "screen", "tilt 0 0 -1", "frames 45", "screen" }).ToArray()));
+			Assert.Contains("across: 0.00", Rider(screens[0]));
+			Assert.Contains("across: -1.00", Rider(screens[1]));
+			Assert.Contains("across: 1.00", Rider(screens[2]));
+			Assert.Contains(assist ? "across: 0.00" : "across: 1.00", Rider(screens[3]));
+		}
 	}
 
 	[Fact]
@@ -131,6 +138,31 @@ public class PlayerTests
 		Assert.Contains("in the air", Rider(screens[1]));
 		Assert.DoesNotContain("in the air", Rider(screens[2]));
 		Assert.Contains("state: Continue", screens[2]);
+	}
+
+	[Fact]
+	public void AJumpOverALowObstacleLeavesTheHealthAsItWas()
+	{
+		// With seed 3 a low obstacle lies across the middle of the road some 6 s into the ride: ridden into, it hurts; jumped, not.
+		foreach (bool jump in new[] { false, true })
+		{
+			string[] screens = Play(SeasonedRider(false), new[] { "frames 172", "screen", jump ? "drag 640 300 640 500 4" : "frames 4", "frames 40", "screen" }, 3);
+			Assert.Contains("health: 75", Rider(screens[0]));
+			Assert.Contains(jump ? "health: 75" : "health: 60", Rider(screens[1]));
+		}
+	}
+
+	[Fact]
+	public void ATrapHurtsARiderThatRidesOverItNotOneThatSteersRound()
+	{
+		// With seed 6 a Trapper lays its trap in the middle of the road ahead of the rider some 11 s into the ride.
+		foreach (bool steer in new[] { false, true })
+		{
+			string[] screens = Play(SeasonedRider(false), new[] { "frames 345", "screen", steer ? "tilt 0.6 0 -0.8" : "tilt 0 0 -1", "frames 15", "tilt 0 0 -1", "frames 30", "screen" }, 6);
+			Assert.Contains("enemy: Trapper", screens[0]);
+			Assert.Contains("health: 65", Rider(screens[0]));
+			Assert.Contains(steer ? "health: 65" : "health: 50", Rider(screens[1]));
+		}
 	}
 
 	[Fact]
