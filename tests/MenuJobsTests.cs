@@ -29,7 +29,7 @@ public class MenuJobsTests
 			"tap CharacterUI.Exit", "frames 10", "tap CharacterUI.OnAnimationEnd", "screen", "tap AchievementWindow.Exit",
 			"tap MainWindow.ShowSettings", "tap SettingsUI.Exit", "tap SettingsUI.OnAnimationEnd", "screen"));
 		Assert.Contains("gems: 2", screens[0]);
-		Assert.Contains("m_ItemName: Spell Level 1 (2 Gems)", screens[0]);
+		Assert.Contains("m_ItemName: Shield of Mars (Reward : 2 Gems)", screens[0]);
 		Assert.Contains("gems: 2", screens[1]);
 		Assert.DoesNotContain("m_ItemName", screens[1]);
 	}
@@ -81,7 +81,7 @@ public class MenuJobsTests
 		string screen = Program.Screen();
 		Program.Command("tap AlertUI.Close");
 		Program.Command("tap InAppUI.Exit");
-		Assert.Contains("AlertUI/Message: Gems Large: 25", screen);
+		Assert.Contains("AlertUI/Message: 25 Gems", screen);
 		Assert.Contains("gems: " + (gems + 25), screen);
 		Assert.Equal(bought + 1, PlayerPrefs.GetInt("6"));
 		DataManager.Load();
@@ -105,7 +105,7 @@ public class MenuJobsTests
 			"tap GameOverMenu.PostToFacebook", "tap AlertUI.Confirm", "screen", "tap GameOverMenu.PostToTwitter", "tap AlertUI.Confirm", "screen",
 			"tap GameOverMenu.PostToTwitter", "tap AlertUI.Confirm", "screen");
 		Assert.Contains("state: GameOverMenu", screens[0]);
-		Assert.Contains("AlertUI/m_TitleLabel: Current Score Will Be Posted Title", screens[0]);
+		Assert.Contains("AlertUI/m_TitleLabel: Your current score will be posted", screens[0]);
 		Assert.Contains("gems: 0", screens[0]);
 		Assert.Contains("gems: 1", screens[1]);
 		Assert.DoesNotContain("AlertUI", screens[1]);
@@ -118,7 +118,7 @@ public class MenuJobsTests
 	public void TheCoinDoublerVideoAfterAGameOverDoublesTheCoinsOfTheRun()
 	{
 		string[] screens = GameOverScreens("screen", "tap AlertUI.Confirm", "screen", "tap GameOverMenu.ReturnMainMenu", "frames 200", "restart", "frames 100", "screen");
-		Assert.Contains("AlertUI/m_TitleLabel: Coin Doubler Video Title", screens[0]);
+		Assert.Contains("AlertUI/m_TitleLabel: Double your coins?", screens[0]);
 		int earned = RunTests.Number(screens[0], "m_LbCoinValue");
 		Assert.True(earned > 0, screens[0]);
 		Assert.Contains("coins: " + earned + "  ", screens[0]);

@@ -101,17 +101,17 @@ public class PlayerTests
 
 		Assert.Contains("state: Tutorial", screens[0]);
 		int last = 0;
-		foreach (string label in new[] { "Move Complete", "Jump Complete", "Left Attack Complete", "Right Attack Complete", "Change Weapon Complete",
-			"Throw Arrow Complete", "Use Spell Complete", "You Are Ready" })
+		foreach (string label in new[] { "You can steer", "You jumped", "You attacked on your left", "You attacked on your right", "You changed your weapon",
+			"You shot both kinds of arrow", "You cast a spell", "You are ready!" })
 		{
-			int at = System.Array.FindIndex(screens, s => s.Contains(": Tutorial " + label));
+			int at = System.Array.FindIndex(screens, s => s.Contains(label));
 			Assert.True(at > last, label + " at screen " + at + ", after " + last);
 			last = at;
 		}
 		Assert.Contains("state: Continue", screens[screens.Length - 2]);
 		// Started again, the run goes on without the tutorial.
 		Assert.Contains("state: Continue", screens[screens.Length - 1]);
-		Assert.DoesNotContain(": Tutorial ", screens[screens.Length - 1]);
+		Assert.DoesNotContain("TutorialUI/", screens[screens.Length - 1]);
 	}
 
 	[Fact]
