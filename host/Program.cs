@@ -159,6 +159,7 @@ public static class Program
 			Inventory inventory = GlobalVariables.m_AllData.m_PlayerData.m_Inventory;
 			lines.Add("coins: " + inventory.m_Coins + "  gems: " + inventory.m_Gems + "  level: " + GlobalVariables.m_AllData.m_PlayerData.m_Level);
 		}
+		if (HZAdState.s_OnScreen.Count > 0) lines.Add("ad: " + string.Join(" ", HZAdState.s_OnScreen));
 		// In the menu, the rider the scene shows: horse armour, armour, the weapon in its hand and the ones it carries.
 		ItemSelection items = GlobalVariables.m_ItemSelection;
 		if (EngineHost.LoadedLevelName == GlobalVariables.m_MainMenuSceneName && items != null && items.m_CreatedHorse != null && items.m_CreatedArmor != null)

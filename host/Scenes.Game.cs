@@ -124,6 +124,9 @@ public static partial class Scenes
 		menu.m_ToggleArrowButon = Node("ToggleArrow", ui, typeof(UIButton), typeof(BoxCollider)).GetComponent<UIButton>();
 		menu.m_ArrowTypeSprite = Add<UISprite>("ArrowType", menu.m_ToggleArrowButon.transform);
 		menu.m_ArrowTypeIndicator = menu.m_ToggleArrowButon.gameObject;
+		menu.m_ToggleArrowButon.onClick.Add(new EventDelegate(menu, "ToggleArrow"));
+		menu.m_ExplosionArrowCount = Node("ExplosionArrowCount", menu.m_ToggleArrowButon.transform);
+		menu.m_LblExplosionArrowCount = Add<UILabel>("Count", menu.m_ExplosionArrowCount.transform);
 		menu.m_ManaBarSprite = manaBar.m_ManabarSprite = Add<UISprite>("ManaSprite", manaBar.transform);
 		GameFreeResurrectAd freeRes = Add<GameFreeResurrectAd>("FreeResurrectAd", ui);
 		freeRes.m_MenuUI = menu;
@@ -135,8 +138,12 @@ public static partial class Scenes
 		freeRes.m_ActiveState = new[] { GlobalVariables.GameStates.WaitingResurrection };
 		banner.m_Type = AdType.Banner; banner.m_ShowingChange = 100f;
 		banner.m_ActiveState = new[] { GlobalVariables.GameStates.Pause, GlobalVariables.GameStates.GameOverMenu, GlobalVariables.GameStates.MissionResultMenu };
-		foreach (string hidden in new[] { "m_ResButtonGO", "m_ResSkipButton", "m_InAppUIGO", "m_PauseButton", "m_PauseButtonTransparent" })
+		foreach (string hidden in new[] { "m_ResButtonGO", "m_ResSkipButton", "m_PauseButton", "m_PauseButtonTransparent" })
 			typeof(MenuUI).GetField(hidden).SetValue(menu, Node(hidden.Substring(2), ui));
+		// The in-app window, opened by Resurrect without a gem; its exit also brings back the resurrect buttons.
+		InAppUI inApp = InAppWindow(ui);
+		inApp.transform.Find("ExitButton").GetComponent<UIButton>().onClick.Add(new EventDelegate(menu, "InAppUIClose"));
+		menu.m_InAppUIGO = inApp.gameObject;
 		// The run's buttons, tapped by name while MenuUI shows them: each one's onClick calls MenuUI's handler.
 		foreach (KeyValuePair<GameObject, string> button in new Dictionary<GameObject, string> { { menu.m_ResButtonGO, "Resurrect" }, { menu.m_ResSkipButton, "ActivateGameOverMenu" },
 			{ menu.m_PauseButton, "OpenPauseMenu" }, { menu.m_FreeResAdButtonGO, "WatchIncentivizedVideoForResurrect" } })
@@ -150,6 +157,13 @@ public static partial class Scenes
 		fade.m_Sprite = Add<UISprite>("Sprite", fade.transform);
 		fade.m_Sprite.color = new Color(0f, 0f, 0f, 1f);
 		NewRecord record = Add<NewRecord>("NewRecord", ui);
+		// The new-record banners: each its label, pulsed by its tween, hidden until a run beats the best.
+		record.m_NewDistanceRecordGO = Localized("InGameMenu_NewDistanceRecord", record.transform).gameObject;
+		record.m_NewKillRecordGO = Localized("InGameMenu_NewKillRecord", record.transform).gameObject;
+		record.m_NewDistanceTWS = record.m_NewDistanceRecordGO.AddComponent<TweenScale>();
+		record.m_NewKillTWS = record.m_NewKillRecordGO.AddComponent<TweenScale>();
+		record.m_NewDistanceRecordGO.SetActive(false);
+		record.m_NewKillRecordGO.SetActive(false);
 		CameraOrientation orientation = camera.GetComponent<CameraOrientation>();
 		GameObject progress = Add<ProgressIndicator>("ProgressIndicator", ui).gameObject;
 		assets.m_ProgressIndicator = progress;

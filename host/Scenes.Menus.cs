@@ -12,6 +12,12 @@ public static partial class Scenes
 		MainMenuManager manager = Add<MainMenuManager>("MainMenuManager", null);
 		AchievementManager achievements = Add<AchievementManager>("AchievementManager", null);
 		Add<AdNetworkSetup>("AdNetworkSetup", null);
+		// The menu's banner: first 5 s after the menu opens, then kept 30 s and shown again once a minute has passed since
+		// the last banner (guesses); the interstitial 3 s after coming back from a run.
+		MainMenuBannerAd banner = Ad<MainMenuBannerAd>(AdType.Banner, GlobalVariables.GameStates.MainMenu);
+		banner._lifeTime = 30f;
+		banner.m_CooldownTime = 60f;
+		Ad<MainMenuInterstitialAd>(AdType.Interstitial, GlobalVariables.GameStates.MainMenu);
 		ItemSelection items = RiderItems();
 		MainMenuRider rider = Add<MainMenuRider>("MainMenuRider", null);
 		Camera camera = Add<Camera>("MainCamera", null);
@@ -66,6 +72,16 @@ public static partial class Scenes
 		character.m_CharacterUIGO = character.gameObject;
 		character.m_InAppPopUpUIGO = popup;
 		character.m_ScreenFade = fade;
+		// The popup's buttons: No closes it; Yes closes it and the window it came from (that window's exit and the end of
+		// its closing tween) and opens the in-app window.
+		Button("NoButton", popup.transform, "No").GetComponent<UIButton>().onClick.Add(new EventDelegate(() => popup.SetActive(false)));
+		Button("YesButton", popup.transform, "Yes").GetComponent<UIButton>().onClick.Add(new EventDelegate(() =>
+		{
+			popup.SetActive(false);
+			if (market.gameObject.activeSelf) { market.Exit(); market.OnAnimationEnd(); }
+			if (character.gameObject.activeSelf) { character.Exit(); character.OnAnimationEnd(); }
+			main.ShowInAppUI();
+		}));
 
 		SettingsUI settings = Add<SettingsUI>("SettingsUI", ui);
 		settings.m_MainUIGO = main.gameObject;
@@ -104,19 +120,9 @@ public static partial class Scenes
 		achievementWindow.m_ComplAchPrefab = Prefab("CompletedAchievement", typeof(CompletedAchievement));
 		WireAll(achievementWindow.m_ComplAchPrefab);
 
-		// The in-app window: one pack per InAppItemType, each with its buy button; and the alert, left active so
-		// its Awake registers it (it hides itself).
-		InAppUI inApp = Add<InAppUI>("InAppUI", ui);
+		// The in-app window, and the alert, left active so its Awake registers it (it hides itself).
+		InAppUI inApp = InAppWindow(ui);
 		inApp.m_MainUIGO = main.gameObject;
-		inApp.m_Items = Enum.GetValues(typeof(GlobalVariables.InAppItemType)).Cast<GlobalVariables.InAppItemType>().Select(type =>
-		{
-			InAppItem pack = Add<InAppItem>(type.ToString(), inApp.transform);
-			pack.m_InAppItemType = type;
-			pack.m_ItemName = Label("Name", pack.transform, "");
-			pack.m_ItemInfo = Label("Info", pack.transform, "");
-			Button("BuyButton", pack.transform, "Buy");
-			return pack;
-		}).ToArray();
 		AlertUI alert = Add<AlertUI>("AlertUI", ui);
 		alert.m_TitleLabel = Label("Title", alert.transform, "");
 		alert.m_MessageLabel = Label("Message", alert.transform, "");
@@ -153,6 +159,23 @@ public static partial class Scenes
 			window.transform.SetParent(ui, false);
 			window.SetActive(false);
 		}
+	}
+
+	/// <summary>The in-app window: one pack per InAppItemType, each with its buy button, and the exit button (onClick InAppUI.Exit).</summary>
+	static InAppUI InAppWindow(Transform ui)
+	{
+		InAppUI inApp = Add<InAppUI>("InAppUI", ui);
+		inApp.m_Items = Enum.GetValues(typeof(GlobalVariables.InAppItemType)).Cast<GlobalVariables.InAppItemType>().Select(type =>
+		{
+			InAppItem pack = Add<InAppItem>(type.ToString(), inApp.transform);
+			pack.m_InAppItemType = type;
+			pack.m_ItemName = Label("Name", pack.transform, "");
+			pack.m_ItemInfo = Label("Info", pack.transform, "");
+			Button("BuyButton", pack.transform, "Buy");
+			return pack;
+		}).ToArray();
+		Button("ExitButton", inApp.transform, "Close").GetComponent<UIButton>().onClick.Add(new EventDelegate(inApp, "Exit"));
+		return inApp;
 	}
 
 	/// <summary>The rider's prefabs, one per item type in enum order: armours carry RiderAnimationSetup, horses (the horse
@@ -280,6 +303,7 @@ public static partial class Scenes
 	static void Transition()
 	{
 		Add<TransitionScene>("TransitionScene", null);
+		Ad<TransitionBannerAd>(AdType.Banner);
 		Transform ui = Node("UI Root", null).transform;
 		Localized("Transtion_Loading", ui);
 		Spinner(ui).SetActive(true);
@@ -288,6 +312,7 @@ public static partial class Scenes
 	static void Missions()
 	{
 		MissionSelection selection = Add<MissionSelection>("MissionSelection", null);
+		Ad<MissionInterstitialAd>(AdType.Interstitial, GlobalVariables.GameStates.Missions);
 		Transform ui = Node("UI Root", null).transform;
 		selection.m_RootUI = Node("MapUI", ui);
 		Localized("MM_MissionMode", selection.m_RootUI.transform);
@@ -333,6 +358,16 @@ public static partial class Scenes
 			node.GetComponent<Mission>().m_MissionNo = i;
 			node.GetComponent<SphereCollider>().radius = 3f;
 		}
+	}
+
+	/// <summary>An ad of the scene with its inspector settings: of what kind it is and in which states it is offered (always, when the state matches).</summary>
+	static T Ad<T>(AdType type, params GlobalVariables.GameStates[] states) where T : AdBase
+	{
+		T ad = Add<T>(typeof(T).Name, null);
+		ad.m_Type = type;
+		ad.m_ShowingChange = 100f;
+		ad.m_ActiveState = states;
+		return ad;
 	}
 
 	static UILabel Label(string name, Transform parent, string text)

@@ -19,12 +19,17 @@ public class MenuTests
 	{
 		string[] screens = Player.Screens(Player.Play(SaveTests.SaveWithCoins(3000), "frames 100",
 			"tap MainWindow.ShowMarketUI", "frames 15", "tap MarketTab.CreateItems 5", "frames 5",
-			"tap MarketItem.Buy 3", "screen", "tap MarketItem.Buy 1", "frames 1", "screen"));
+			"tap MarketItem.Buy 3", "screen", "tap MarketItem.Buy 1", "frames 1", "screen", "tap NoButton", "screen", "tap MarketItem.Buy 1", "tap YesButton", "frames 1", "screen"));
 		Assert.Contains("coins: 750", screens[0]);
 		Assert.DoesNotContain("Not enough money", screens[0]);
 		Assert.Contains("MarketItem(Clone)/EquipButton/Label: Equip", screens[0]);
 		Assert.Contains("coins: 750", screens[1]);
 		Assert.Contains("Not enough money", screens[1]);
+		Assert.DoesNotContain("Not enough money", screens[2]);
+		Assert.Contains("MarketItem(Clone)", screens[2]);
+		Assert.DoesNotContain("Not enough money", screens[3]);
+		Assert.DoesNotContain("MarketItem(Clone)", screens[3]);
+		Assert.Contains("InAppUI/SmallGold/Name: Small Gold Package", screens[3]);
 	}
 
 	[Fact]
@@ -54,10 +59,14 @@ public class MenuTests
 	{
 		string[] screens = Player.Screens(Player.Play(Player.NewDataFolder(), "frames 100", "tap MainWindow.OpenMissionMode",
 			"frames 140", "touch 640 360", "screen", "tap MissionStartUI.OnAnimationEnd", "tap MissionSelection.BackToMainMenu",
-			"frames 140", "screen"));
+			"frames 45", "screen", "frames 255", "screen"));
 		Assert.StartsWith("scene: Missions", screens[0]);
 		Assert.Contains("Name: Awakening", screens[0]);
 		Assert.Contains("Reward: 500 Coins", screens[0]);
-		Assert.StartsWith("scene: MainMenu", screens[1]);
+		// The loading screen's banner, and the menu's from 5 s after it opens.
+		Assert.StartsWith("scene: Transition", screens[1]);
+		Assert.Contains("ad: banner", screens[1]);
+		Assert.StartsWith("scene: MainMenu", screens[2]);
+		Assert.Contains("ad: banner", screens[2]);
 	}
 }

@@ -93,7 +93,7 @@ public class PlayerTests
 		}
 		lines.AddRange(new[] { "touch 640 360", "touch 640 360" });
 		lines.AddRange(Looks(4));
-		for (int i = 0; i < 14; i++) lines.AddRange(i == 4 ? new[] { "tap MenuUI.ToggleArrow", "touch 640 330", "frames 20", "screen" } : new[] { "touch 640 330", "frames 20", "screen" });
+		for (int i = 0; i < 14; i++) lines.AddRange(i == 4 ? new[] { "tap ToggleArrow", "touch 640 330", "frames 20", "screen" } : new[] { "touch 640 330", "frames 20", "screen" });
 		lines.Add("drag 640 500 640 250 4");
 		lines.AddRange(Looks(12));
 		lines.AddRange(new[] { "tap MenuUI.OpenPauseMenu", "frames 5", "restart" });
@@ -108,6 +108,9 @@ public class PlayerTests
 			Assert.True(at > last, label + " at screen " + at + ", after " + last);
 			last = at;
 		}
+		// The arrow-type button switched from the explosive arrow (its count shown on the button) to the ordinary one.
+		Assert.Contains(screens, s => s.Contains(": Tutorial Throw Arrow Change Type") && s.Contains("ToggleArrow/ExplosionArrowCount/Count: "));
+		Assert.DoesNotContain(screens, s => s.Contains(": Tutorial Throw Arrow Complete") && s.Contains("ExplosionArrowCount"));
 		Assert.Contains("state: Continue", screens[screens.Length - 2]);
 		// Started again, the run goes on without the tutorial.
 		Assert.Contains("state: Continue", screens[screens.Length - 1]);

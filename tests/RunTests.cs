@@ -85,13 +85,42 @@ public class RunTests
 	}
 
 	[Fact]
+	public void ResurrectingWithNoGemOpensTheInAppWindowWhoseCloseBringsTheButtonsBack()
+	{
+		string output = Player.Play(Player.NewDataFolder(), Script(StartARun, new[] { "frames 4000", "tap ResButtonGO", "tap ResSkipButton", "tap InAppItem.Buy 5", "screen",
+			"tap AlertUI.Close", "tap ExitButton", "screen", "tap ResButtonGO", "tap ExitButton", "tap ResSkipButton", "frames 40", "screen" }));
+		string[] screens = Screens(output);
+		Assert.Contains("no active ResSkipButton", output);
+		Assert.DoesNotContain("no active ResButtonGO", output);
+		Assert.Contains("state: WaitingResurrection", screens[0]);
+		Assert.Contains("InAppUI/SmallGem/Name: Small Gem Package", screens[0]);
+		Assert.Contains("AlertUI/m_MessageLabel: The payment was not made", screens[0]);
+		Assert.Contains("gems: 0", screens[0]);
+		Assert.DoesNotContain("InAppUI", screens[1]);
+		Assert.Contains("state: GameOverMenu", screens[2]);
+	}
+
+	[Fact]
+	public void ARunBeyondTheBestDistanceShowsTheNewRecordBanner()
+	{
+		// The rider rides some 40 m in the first two seconds of this look; the banner shows for about two seconds.
+		foreach (float best in new[] { 40f, 1000f })
+		{
+			string[] screens = Screens(Player.Play(SaveTests.SaveWithCoins(0, 0, best), Script(StartARun, Enumerable.Repeat(new[] { "frames 15", "screen" }, 20).SelectMany(l => l))));
+			Assert.Equal(best < 100f, screens.Any(s => s.Contains("NewRecord/InGameMenu_NewDistanceRecord: New Distance Record")));
+			Assert.DoesNotContain(screens, s => s.Contains("NewKillRecord"));
+		}
+	}
+
+	[Fact]
 	public void TheFirstMissionFromTheMapCompletesAtTenKillsAndPaysOnce()
 	{
-		// Awakening: kill 10 enemies in one ride; each death is undone for a gem (the button shows only then).
+		// Awakening: kill 10 enemies in one ride; each death is undone for a gem (the button shows only then). Back on the
+		// map after the result, an interstitial ad shows.
 		string[] screens = Screens(Player.Play(SaveTests.SaveWithCoins(0, 20), Script(new[] { "frames 100", "tap MainWindow.ShowSettings", "frames 2", "tap TutorialToggle",
 			"tap SettingsUI.Exit", "tap SettingsUI.OnAnimationEnd", "tap MainWindow.OpenMissionMode", "frames 140", "touch 640 360", "tap MissionStartUI.StartGame",
 			"frames 600" }, Enumerable.Range(0, 40).SelectMany(i => Swipes(5).Concat(new[] { "tap ResButtonGO" })),
-			new[] { "frames 40", "screen", "tap MissionResultMenu.ReturnMainMenu", "frames 200", "screen" })));
+			new[] { "frames 40", "screen", "tap MissionResultMenu.ReturnMissionScene", "frames 260", "screen" })));
 		string result = screens[screens.Length - 2];
 		Assert.Contains("state: MissionResultMenu", result);
 		Assert.Contains("Awakening", result);
@@ -100,8 +129,9 @@ public class RunTests
 		int earned = Number(result, "m_LbCoinValue");
 		Assert.True(earned > 500, result);
 		Assert.Contains("coins: " + earned + "  ", result);
-		Assert.StartsWith("scene: MainMenu", screens.Last());
+		Assert.StartsWith("scene: Missions", screens.Last());
 		Assert.Contains("coins: " + earned + "  ", screens.Last());
+		Assert.Contains("ad: interstitial", screens.Last());
 	}
 
 	[Fact]

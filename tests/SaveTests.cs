@@ -27,12 +27,13 @@ public class SaveTests
 		s_Started = true;
 	}
 
-	/// <summary>A data folder holding a save with these coins and gems, for a game of its own.</summary>
-	internal static string SaveWithCoins(int coins, int gems = 0)
+	/// <summary>A data folder holding a save with these coins and gems (and best distance of a run), for a game of its own.</summary>
+	internal static string SaveWithCoins(int coins, int gems = 0, float bestDistance = 0f)
 	{
 		StartOnce();
 		GlobalVariables.m_AllData.m_PlayerData.m_Inventory.m_Coins = coins;
 		GlobalVariables.m_AllData.m_PlayerData.m_Inventory.m_Gems = gems;
+		GlobalVariables.m_AllData.m_StatisticData.m_MaxRunDistanceInOneRun = bestDistance;
 		GlobalVariables.m_CanSave = true;
 		DataManager.Save();
 		return Player.CopyOf(Application.persistentDataPath);

@@ -1,5 +1,5 @@
 // Stand-in for the Heyzap ads SDK's HZBannerAd; only what src/ calls. No network:
-// show answers "loaded" once per banner; destroy removes it.
+// show answers "loaded" once per banner (on screen from then); destroy removes it.
 using UnityEngine;
 
 public class HZBannerAd : MonoBehaviour
@@ -9,7 +9,7 @@ public class HZBannerAd : MonoBehaviour
 	public const string POSITION_TOP = "top";
 	public const string POSITION_BOTTOM = "bottom";
 
-	private static readonly HZAdState s_Ad = new HZAdState();
+	private static readonly HZAdState s_Ad = new HZAdState("banner");
 	private static string s_ShownPosition;
 
 	public static void setDisplayListener(AdDisplayListener listener) { s_Ad.m_Listener = listener == null ? null : new System.Action<string, string>(listener); }
@@ -33,5 +33,6 @@ public class HZBannerAd : MonoBehaviour
 	public static void destroy()
 	{
 		s_ShownPosition = null;
+		HZAdState.s_OnScreen.Remove("banner");
 	}
 }

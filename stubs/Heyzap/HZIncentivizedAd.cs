@@ -6,7 +6,7 @@ public class HZIncentivizedAd : MonoBehaviour
 {
 	public delegate void AdDisplayListener(string state, string tag);
 
-	private static readonly HZAdState s_Ad = new HZAdState();
+	private static readonly HZAdState s_Ad = new HZAdState("incentivized");
 
 	public static void setDisplayListener(AdDisplayListener listener) { s_Ad.m_Listener = listener == null ? null : new System.Action<string, string>(listener); }
 	public static void fetch() { s_Ad.Fetch(); }

@@ -20,11 +20,28 @@ public class HeyzapAds : MonoBehaviour
 /// <summary>One ad kind's listener and readiness; its events reach the listener in the order the SDK raises them.</summary>
 internal sealed class HZAdState
 {
+	// The ads on screen, by kind, in the order shown: each from its "show" (a banner's "loaded") to its "hide" (a banner's destroy).
+	internal static readonly System.Collections.Generic.List<string> s_OnScreen = new System.Collections.Generic.List<string>();
+
 	public System.Action<string, string> m_Listener;
 	public bool m_Available;
+	private readonly string m_Kind;
+
+	public HZAdState(string kind)
+	{
+		m_Kind = kind;
+	}
 
 	public void Raise(string state)
 	{
+		if (state == "show" || state == "loaded")
+		{
+			s_OnScreen.Add(m_Kind);
+		}
+		if (state == "hide")
+		{
+			s_OnScreen.Remove(m_Kind);
+		}
 		if (m_Listener != null)
 		{
 			m_Listener(state, HeyzapAds.DefaultTag);
@@ -43,17 +60,18 @@ internal sealed class HZAdState
 	}
 
 	// Without a ready ad the show fails; a used-up ad must be fetched again.
-	public void Show(bool usedUp, params string[] events)
+	public bool Show(bool usedUp, params string[] events)
 	{
 		if (!m_Available)
 		{
 			Raise("failed");
-			return;
+			return false;
 		}
 		m_Available = !usedUp;
 		foreach (string state in events)
 		{
 			Raise(state);
 		}
+		return true;
 	}
 }
