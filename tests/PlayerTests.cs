@@ -109,8 +109,8 @@ public class PlayerTests
 			last = at;
 		}
 		// The arrow-type button switched from the explosive arrow (its count shown on the button) to the ordinary one.
-		Assert.Contains(screens, s => s.Contains(": Tutorial Throw Arrow Change Type") && s.Contains("ToggleArrow/ExplosionArrowCount/Count: "));
-		Assert.DoesNotContain(screens, s => s.Contains(": Tutorial Throw Arrow Complete") && s.Contains("ExplosionArrowCount"));
+		Assert.Contains(screens, s => s.Contains(": Tap the arrow button to change the arrow type") && s.Contains("ToggleArrow/ExplosionArrowCount/Count: "));
+		Assert.DoesNotContain(screens, s => s.Contains(": Well done! You shot both kinds of arrow") && s.Contains("ExplosionArrowCount"));
 		Assert.Contains("state: Continue", screens[screens.Length - 2]);
 		// Started again, the run goes on without the tutorial.
 		Assert.Contains("state: Continue", screens[screens.Length - 1]);

@@ -132,7 +132,8 @@ public class RunTests
 		Assert.True(earned > 500, result);
 		Assert.Contains("coins: " + earned + "  ", result);
 		Assert.StartsWith("scene: Missions", screens.Last());
-		Assert.Contains("coins: " + earned + "  ", screens.Last());
+		// The map is reached through the menu, which pays the Novice achievement (1000 coins) to a rider that reached level 2.
+		Assert.Contains("coins: " + (earned + (Number(result, "level") >= 2 ? 1000 : 0)) + "  ", screens.Last());
 		Assert.Contains("ad: interstitial", screens.Last());
 	}
 
