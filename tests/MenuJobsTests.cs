@@ -15,9 +15,6 @@ public class MenuJobsTests
 	static Inventory InMenu()
 	{
 		SaveTests.SaveWithCoins(0);
-		for (int i = 0; i < 30 && (EngineHost.LoadedLevelName != GlobalVariables.m_MainMenuSceneName || Object.FindObjectOfType<MainWindow>() == null); i++)
-			EngineHost.RunFrames(10);
-		EngineHost.RunFrames(10);
 		return GlobalVariables.m_AllData.m_PlayerData.m_Inventory;
 	}
 

@@ -146,10 +146,10 @@ public class PlayerTests
 	[Fact]
 	public void AJumpOverALowObstacleLeavesTheHealthAsItWas()
 	{
-		// With seed 3 a low obstacle lies across the middle of the road some 6 s into the ride: ridden into, it hurts; jumped, not.
+		// With seed 3 a low obstacle lies across the middle of the road some 3 s into the ride: ridden into, it hurts; jumped, not.
 		foreach (bool jump in new[] { false, true })
 		{
-			string[] screens = Play(SeasonedRider(false), new[] { "frames 172", "screen", jump ? "drag 640 300 640 500 4" : "frames 4", "frames 40", "screen" }, 3);
+			string[] screens = Play(SeasonedRider(false), new[] { "frames 70", "screen", jump ? "drag 640 300 640 500 4" : "frames 4", "frames 40", "screen" }, 3);
 			Assert.Contains("health: 75", Rider(screens[0]));
 			Assert.Contains(jump ? "health: 75" : "health: 60", Rider(screens[1]));
 		}
@@ -158,13 +158,13 @@ public class PlayerTests
 	[Fact]
 	public void ATrapHurtsARiderThatRidesOverItNotOneThatSteersRound()
 	{
-		// With seed 6 a Trapper lays its trap in the middle of the road ahead of the rider some 11 s into the ride.
+		// With seed 9 a Trapper lays its trap in the middle of the road ahead of the rider some 2 s into the ride.
 		foreach (bool steer in new[] { false, true })
 		{
-			string[] screens = Play(SeasonedRider(false), new[] { "frames 345", "screen", steer ? "tilt 0.6 0 -0.8" : "tilt 0 0 -1", "frames 15", "tilt 0 0 -1", "frames 30", "screen" }, 6);
+			string[] screens = Play(SeasonedRider(false), new[] { "frames 20", "screen", steer ? "tilt 0.6 0 -0.8" : "tilt 0 0 -1", "frames 15", "tilt 0 0 -1", "frames 30", "screen" }, 9);
 			Assert.Contains("enemy: Trapper", screens[0]);
-			Assert.Contains("health: 65", Rider(screens[0]));
-			Assert.Contains(steer ? "health: 65" : "health: 50", Rider(screens[1]));
+			Assert.Contains("health: 75", Rider(screens[0]));
+			Assert.Contains(steer ? "health: 75" : "health: 60", Rider(screens[1]));
 		}
 	}
 

@@ -18,12 +18,15 @@ public class SaveTests
 {
 	static bool s_Started;
 
-	/// <summary>Starts the game in this process, once, as far as the loaded menu (language, save and rider loaded).</summary>
+	/// <summary>Starts the game in this process, once, through the speed check to the menu (language, save and rider loaded), so
+	/// that every save made here holds the check's result, whichever test comes first.</summary>
 	static void StartOnce()
 	{
 		if (s_Started) return;
 		Program.Start();
-		EngineHost.RunFrames(2);
+		for (int i = 0; i < 30 && !(GlobalVariables.m_WasFPSChecked && EngineHost.LoadedLevelName == GlobalVariables.m_MainMenuSceneName); i++)
+			EngineHost.RunFrames(10);
+		EngineHost.RunFrames(10);
 		s_Started = true;
 	}
 
