@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
-using Object = UnityEngine.Object;
 
 /// <summary>
 /// The menu jobs of issue #6: achievements, the alert, the character window, the rider preview, in-app purchases, and
