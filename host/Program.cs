@@ -5,8 +5,9 @@
 //                            a property instead of a method is set to arg (a slider dragged to a value)
 //   tap Name                 tap the active object of that name (NGUI's OnClick: a toggle flips, a button runs onClick)
 //   touch X Y | drag X1 Y1 X2 Y2 [X3 Y3 ...] [frames] | key K | tilt X Y Z
-//   screen                   print the scene, the game state, the music and sounds, the buttons and every active text, label,
-//                            toggle and slider (in the menu also the rider shown; in a run the rider, the road ahead and the enemies)
+//   screen                   print the scene, the game state, the music and sounds (and those paused), the buttons and every
+//                            active text, label, toggle and slider (in the menu also the rider shown; in a run the rider, the
+//                            road ahead and the enemies)
 //   restart                  end the program and start it again on the rest of the input (saved data kept)
 //   quit                     stop (sent to the background first, as a device closing the game does)
 using System;
@@ -196,13 +197,17 @@ public static class Program
 				Vector3 at = runner.transform.InverseTransformPoint(enemy.transform.position);
 				if (at.z > -5f && at.z < 60f) lines.Add("  enemy: " + enemy.m_EnemySubType + (at.x < 0f ? " left " : " right ") + at.magnitude.ToString("0"));
 			}
-		// What is heard: the music playing with its volume, and the sound effects started since the last screen with their volumes.
+		// What is heard: the music playing with its volume, the sound effects started since the last screen with their volumes, and
+		// those paused.
 		if (MusicManager.instance != null)
 			foreach (AudioSource music in MusicManager.instance.GetComponentsInChildren<AudioSource>().Where(m => m.isPlaying))
 				lines.Add("music: " + music.name + " " + music.volume.ToString("0.00"));
-		string[] sounds = AudioSource.s_Started.Where(a => a != null && (MusicManager.instance == null || !a.transform.IsChildOf(MusicManager.instance.transform))).GroupBy(a => a.name).Select(g => g.Key + " " + g.Last().volume.ToString("0.00")).ToArray();
+		Func<AudioSource, bool> effect = a => (object)a != null && (MusicManager.instance == null || !a.transform.IsChildOf(MusicManager.instance.transform));
+		string[] sounds = AudioSource.s_Started.Where(effect).GroupBy(a => a.name).Select(g => g.Key + " " + g.Last().volume.ToString("0.00")).ToArray();
 		AudioSource.s_Started.Clear();
 		if (sounds.Length > 0) lines.Add("sounds: " + string.Join(" ", sounds));
+		string[] paused = InOrder(Object.FindObjectsOfType<AudioSource>().Where(a => a.m_Paused && effect(a))).Select(a => a.name).Distinct().ToArray();
+		if (paused.Length > 0) lines.Add("paused: " + string.Join(" ", paused));
 		// The buttons that may be tapped, by name, and the on-screen texts (the countdown after a pause).
 		string[] buttons = InOrder(Object.FindObjectsOfType<UIButton>()).Where(b => b.enabled).Select(b => b.name).ToArray();
 		if (buttons.Length > 0) lines.Add("buttons: " + string.Join(" ", buttons));

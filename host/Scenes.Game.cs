@@ -18,6 +18,10 @@ public static partial class Scenes
 
 	static void Game()
 	{
+		s_SoundStates = s_RidingStates;
+		s_WindowSoundStates = s_RidingStates.Concat(new[] { GlobalVariables.GameStates.Pause, GlobalVariables.GameStates.WaitingResurrection,
+			GlobalVariables.GameStates.GameOverMenu, GlobalVariables.GameStates.MissionResultMenu, GlobalVariables.GameStates.Restart,
+			GlobalVariables.GameStates.ReturnMainMenu }).ToArray();
 		Clip("CastleDoor_Open", 3f); Clip("HorseArcherAttack", 1.4f);
 		GameObject camera = Node("Main Camera", null, typeof(Camera), typeof(CameraOrientation));
 		camera.tag = "MainCamera";
@@ -203,9 +207,7 @@ public static partial class Scenes
 		doubler.m_LevelUpPopUpContainer = gameOver.m_LblLevelUpPopupContainer;
 		doubler.m_Type = AdType.Incentivized; doubler.m_ShowingChange = 100f;
 		doubler.m_ActiveState = new[] { GlobalVariables.GameStates.GameOverMenu, GlobalVariables.GameStates.MissionResultMenu };
-		// Left active: AlertUI's Awake registers AlertUI.Instance and hides the window.
-		AlertUI alert = Add<AlertUI>("AlertUI", ui);
-		alert.m_CoinDoublerAd = doubler;
+		AlertWindow(ui).m_CoinDoublerAd = doubler;
 
 		TutorialManager tutorial = Tutorial(ui, mainCamera, runner);
 		orientation.m_Player = player.transform; orientation.m_MenuUI = menu; orientation.m_ScreenFade = fade;
@@ -237,6 +239,14 @@ public static partial class Scenes
 	static T[] Many<T>(string name, Transform parent, int count) where T : Component
 	{
 		return Enumerable.Range(0, count).Select(i => Add<T>(name + i, parent)).ToArray();
+	}
+
+	/// <summary>Blood is a burst: its particle systems do not loop, so that its emitter goes back to its pool once they die out.</summary>
+	static ParticleSystem[] Bursts(string name, Transform parent, int count)
+	{
+		ParticleSystem[] systems = Many<ParticleSystem>(name, parent, count);
+		foreach (ParticleSystem system in systems) system.loop = false;
+		return systems;
 	}
 
 	/// <summary>A HUD bar (or combo indicator) with its progress bar.</summary>
@@ -351,8 +361,8 @@ public static partial class Scenes
 			f.gameObject.AddComponent<MeshRenderer>(); });
 		assets.m_TrapPrefab = Pooled<Trap>("Trap", t => { t.m_AvoidDistance = 0.3f; t.m_ReachDistance = 4f; t.m_DamageAmount = 15; t.m_ActivateAnimation = "TrapActivate";
 			Animation trap = t.gameObject.AddComponent<Animation>(); trap.playAutomatically = false; trap.clip = AnimationClip.Placeholder(t.m_ActivateAnimation); });
-		assets.m_BloodEmitterPrefab = Pooled<BloodEmitter>("BloodEmitter", b => b.m_ParticleSystems = Many<ParticleSystem>("Blood", b.transform, 2));
-		assets.m_HeadBloodEmitterPrefab = Pooled<HeadBloodEmitter>("HeadBloodEmitter", null);
+		assets.m_BloodEmitterPrefab = Pooled<BloodEmitter>("BloodEmitter", b => b.m_ParticleSystems = Bursts("Blood", b.transform, 2));
+		assets.m_HeadBloodEmitterPrefab = Pooled<HeadBloodEmitter>("HeadBloodEmitter", b => b.m_ParticleSystem = Bursts("Blood", b.transform, 1)[0]);
 		assets.m_BloodDecalSphere1Prefab = Pooled<BloodDecalSphere>("BloodDecalSphere1", s => { s.m_DecalSphereType = 1; s.m_SphereSpeed = 5f; s.m_DecalHeightFromGround = 0.05f; });
 		assets.m_BloodDecalSphere2Prefab = Pooled<BloodDecalSphere>("BloodDecalSphere2", s => { s.m_DecalSphereType = 2; s.m_SphereSpeed = 5f; s.m_DecalHeightFromGround = 0.05f; });
 		assets.m_BloodDecal1Prefab = Pooled<BloodDecal>("BloodDecal1", d => { d.m_DecalType = 1; d.m_LifeTime = 5f; });
@@ -379,7 +389,7 @@ public static partial class Scenes
 
 		assets.m_FireTwisterPrefab = Pooled<Fire>("Fire", f => { f.m_Radius = 6f; f.m_Duration = 6f; f.m_BaseParticleSize = 1f; f.m_BallRotationValue = 10f; });
 		assets.m_FreezePrefab = Pooled<FreezeStorm>("FreezeStorm", f => { f.m_Duration = 6f; });
-		assets.m_RiderBloodEmitterPrefab = Pooled<BloodEmitter>("RiderBloodEmitter", b => { b.m_IsRiderBloodEmitter = true; b.m_ParticleSystems = Many<ParticleSystem>("Blood", b.transform, 2); });
+		assets.m_RiderBloodEmitterPrefab = Pooled<BloodEmitter>("RiderBloodEmitter", b => { b.m_IsRiderBloodEmitter = true; b.m_ParticleSystems = Bursts("Blood", b.transform, 2); });
 		assets.m_ArrowTrailPrefab = Pooled<WeaponTrail>("ArrowTrail", t => { t.m_Trails = new[] { t.gameObject.AddComponent<TrailRenderer>() }; t.m_DefaultLifeTimes = new[] { 0.3f };
 			t.m_WeaponType = GlobalVariables.WeaponTypes.Bow; t.m_TimeFactor = 1f; });
 		assets.m_SwordTrailPrefab = Pooled<WeaponTrail>("SwordTrail", t => { t.m_Trails = new[] { t.gameObject.AddComponent<TrailRenderer>() }; t.m_DefaultLifeTimes = new[] { 0.3f }; t.m_TimeFactor = 1f; });
@@ -522,7 +532,11 @@ public static partial class Scenes
 		enemy.m_RibCage = joints[3];
 		enemy.m_MyEyes = joints[0].GetChild(0);
 		enemy.m_BloodEmitterNodes = blood.ToArray();
+		// The head's trigger lies where the neck's does, so a sword's path that strikes the neck reaches the head.
 		joints[0].GetChild(0).gameObject.AddComponent<RagdollHeadControl>();
+		BoxCollider headBox = joints[0].GetChild(0).gameObject.AddComponent<BoxCollider>();
+		headBox.isTrigger = true;
+		headBox.size = new Vector3(0.4f, 0.4f, 0.4f);
 		Breakable neck = joints[0].Find("NeckPart").gameObject.AddComponent<Breakable>();
 		BoxCollider neckBox = neck.gameObject.AddComponent<BoxCollider>();
 		neckBox.isTrigger = true;

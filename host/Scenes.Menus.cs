@@ -9,6 +9,7 @@ public static partial class Scenes
 {
 	static void MainMenu()
 	{
+		s_SoundStates = s_WindowSoundStates = new[] { GlobalVariables.GameStates.MainMenu };
 		MainMenuManager manager = Add<MainMenuManager>("MainMenuManager", null);
 		AchievementManager achievements = Add<AchievementManager>("AchievementManager", null);
 		Add<AdNetworkSetup>("AdNetworkSetup", null);
@@ -125,11 +126,7 @@ public static partial class Scenes
 		// The in-app window, and the alert, left active so its Awake registers it (it hides itself).
 		InAppUI inApp = InAppWindow(ui);
 		inApp.m_MainUIGO = main.gameObject;
-		AlertUI alert = Add<AlertUI>("AlertUI", ui);
-		alert.m_TitleLabel = Label("Title", alert.transform, "");
-		alert.m_MessageLabel = Label("Message", alert.transform, "");
-		alert.m_ConfirmButton = Button("ConfirmButton", alert.transform, "OK");
-		alert.m_CloseButton = Button("CloseButton", alert.transform, "Close");
+		AlertWindow(ui);
 
 		main.m_InAppUIGO = inApp.gameObject;
 		main.m_ScreenFade = fade;
@@ -193,7 +190,7 @@ public static partial class Scenes
 			setup.m_RightHandNode = Node("RightHand", setup.m_RootNode).transform;
 			setup.m_RiderBowNode = Node("BowNode", setup.m_RootNode).transform;
 			setup.m_RiderSwordNode = Node("SwordNode", setup.m_RootNode).transform;
-			Sounds(Wire(setup).gameObject);
+			Sounds(Wire(setup).gameObject, s_RiderItemSoundStates);
 			return setup.transform;
 		});
 		items.m_HorseArmors = Prefabs<GlobalVariables.HorseArmorTypes>(name =>
@@ -216,7 +213,7 @@ public static partial class Scenes
 			bow.m_ArrowNode = Node("ArrowNode", bow.transform).transform;
 			bow.m_VisualArrow = Node("VisualArrow", bow.transform).transform;
 			bow.m_BowString = Node("String", bow.transform).transform;
-			Sounds(Wire(bow).gameObject);
+			Sounds(Wire(bow).gameObject, s_RiderItemSoundStates);
 			return bow.transform;
 		});
 		Func<Texture[]> textures = () => Enumerable.Range(0, 5).Select(i => (Texture)new Texture2D(4, 4)).ToArray();
@@ -236,7 +233,7 @@ public static partial class Scenes
 		nodes.m_TrailNode = Node("Trail", nodes.transform, typeof(MeshFilter), typeof(SwordTrail)).transform;
 		nodes.m_EdgeNode = Node("Edge", nodes.transform).transform;
 		nodes.m_EdgeNode.localPosition = new Vector3(0f, 1f, 0f);
-		Sounds(Wire(nodes).gameObject);
+		Sounds(Wire(nodes).gameObject, s_RiderItemSoundStates);
 		return nodes.transform;
 	}
 
@@ -313,6 +310,7 @@ public static partial class Scenes
 
 	static void Missions()
 	{
+		s_SoundStates = s_WindowSoundStates = new[] { GlobalVariables.GameStates.Missions };
 		MissionSelection selection = Add<MissionSelection>("MissionSelection", null);
 		Ad<MissionInterstitialAd>(AdType.Interstitial, GlobalVariables.GameStates.Missions);
 		Transform ui = Node("UI Root", null).transform;
@@ -377,6 +375,19 @@ public static partial class Scenes
 		UILabel label = Add<UILabel>(name, parent);
 		label.text = text;
 		return label;
+	}
+
+	/// <summary>The alert, left active so its Awake registers it (it hides itself): title, message and its two buttons.</summary>
+	static AlertUI AlertWindow(Transform ui)
+	{
+		AlertUI alert = Add<AlertUI>("AlertUI", ui);
+		alert.m_TitleLabel = Label("Title", alert.transform, "");
+		alert.m_MessageLabel = Label("Message", alert.transform, "");
+		alert.m_ConfirmButton = Button("ConfirmButton", alert.transform, "OK");
+		alert.m_CloseButton = Button("CloseButton", alert.transform, "Close");
+		alert.m_ConfirmButton.GetComponent<UIButton>().onClick.Add(new EventDelegate(alert, "Confirm"));
+		alert.m_CloseButton.GetComponent<UIButton>().onClick.Add(new EventDelegate(alert, "Close"));
+		return alert;
 	}
 
 	/// <summary>A label whose text LocalizedText fills from the language data.</summary>

@@ -67,14 +67,25 @@ public static partial class Scenes
 		Sounds(root);
 	}
 
-	/// <summary>Gives each sound under the root what a scene's SoundFx has: an AudioSource and a (serialized, so never
-	/// null) source list; and each source its clip.</summary>
-	static void Sounds(GameObject root)
+	// The states in which the scene being built lets its sounds play (SoundFx.m_AllowedStates, set in a scene's inspector): a
+	// menu scene's own state; in a run the riding states (a pause pauses the world's sounds, the game-over menu stops them),
+	// and for the windows under the UI root also those in which they show. Each scene's builder sets them first. The rider's
+	// items are assets that the menu shows and a run uses, so their sounds play in both.
+	static readonly GlobalVariables.GameStates[] s_RidingStates = { GlobalVariables.GameStates.StartAnimation, GlobalVariables.GameStates.Continue,
+		GlobalVariables.GameStates.Tutorial, GlobalVariables.GameStates.PlayerDeath, GlobalVariables.GameStates.GameOver,
+		GlobalVariables.GameStates.MissionComplete, GlobalVariables.GameStates.MissionFail };
+	static readonly GlobalVariables.GameStates[] s_RiderItemSoundStates = s_RidingStates.Append(GlobalVariables.GameStates.MainMenu).ToArray();
+	static GlobalVariables.GameStates[] s_SoundStates = new GlobalVariables.GameStates[0], s_WindowSoundStates = s_SoundStates;
+
+	/// <summary>Gives each sound under the root what a scene's SoundFx has: an AudioSource, a (serialized, so never null)
+	/// source list and the states it plays in (those given, or the scene's); and each source its clip.</summary>
+	static void Sounds(GameObject root, GlobalVariables.GameStates[] states = null)
 	{
 		foreach (SoundFx fx in root.GetComponentsInChildren<SoundFx>(true))
 		{
 			if (fx.GetComponent<AudioSource>() == null) fx.gameObject.AddComponent<AudioSource>();
 			if (fx.m_AudioSources == null) fx.m_AudioSources = new AudioSource[0];
+			if (fx.m_AllowedStates == null || fx.m_AllowedStates.Length == 0) fx.m_AllowedStates = states ?? (fx.transform.root.name == "UI Root" ? s_WindowSoundStates : s_SoundStates);
 		}
 		// Sounds are art: each source gets a blank placeholder clip of a second.
 		foreach (AudioSource source in root.GetComponentsInChildren<AudioSource>(true))

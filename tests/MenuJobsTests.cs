@@ -34,7 +34,7 @@ public class MenuJobsTests
 	public void AnUnpaidPurchaseShowsTheFailedAlertAndCreditsNothing()
 	{
 		string[] screens = Player.Screens(Player.Play(Player.NewDataFolder(), "frames 100", "tap MainWindow.ShowInAppUI", "tap InAppItem.Buy 3",
-			"screen", "tap AlertUI.Close", "tap InAppUI.Exit", "restart", "frames 100", "screen", "tap GoogleIAB.purchaseProduct"));
+			"screen", "tap CloseButton", "tap InAppUI.Exit", "restart", "frames 100", "screen", "tap GoogleIAB.purchaseProduct"));
 		Assert.Contains("no active GoogleIAB", screens[1]);
 		Assert.Contains("AlertUI/Message: The payment was not made", screens[0]);
 		Assert.Contains("coins: 0  gems: 0", screens[0]);
@@ -98,11 +98,11 @@ public class MenuJobsTests
 	public void PostingTheScoreToFacebookAndTwitterGivesAGemEachOnceADay()
 	{
 		// The coin-doubler offer comes first on the game-over screen and is refused; then each post is made twice.
-		string[] screens = GameOverScreens("tap AlertUI.Close", "tap GameOverMenu.PostToFacebook", "screen", "tap AlertUI.Confirm", "screen",
-			"tap GameOverMenu.PostToFacebook", "tap AlertUI.Confirm", "screen", "tap GameOverMenu.PostToTwitter", "tap AlertUI.Confirm", "screen",
-			"tap GameOverMenu.PostToTwitter", "tap AlertUI.Confirm", "screen");
+		string[] screens = GameOverScreens("tap CloseButton", "tap GameOverMenu.PostToFacebook", "screen", "tap ConfirmButton", "screen",
+			"tap GameOverMenu.PostToFacebook", "tap ConfirmButton", "screen", "tap GameOverMenu.PostToTwitter", "tap ConfirmButton", "screen",
+			"tap GameOverMenu.PostToTwitter", "tap ConfirmButton", "screen");
 		Assert.Contains("state: GameOverMenu", screens[0]);
-		Assert.Contains("AlertUI/m_TitleLabel: Your current score will be posted", screens[0]);
+		Assert.Contains("AlertUI/Title: Your current score will be posted", screens[0]);
 		Assert.Contains("gems: 0", screens[0]);
 		Assert.Contains("gems: 1", screens[1]);
 		Assert.DoesNotContain("AlertUI", screens[1]);
@@ -114,8 +114,8 @@ public class MenuJobsTests
 	[Fact]
 	public void TheCoinDoublerVideoAfterAGameOverDoublesTheCoinsOfTheRun()
 	{
-		string[] screens = GameOverScreens("screen", "tap AlertUI.Confirm", "screen", "tap GameOverMenu.ReturnMainMenu", "frames 200", "restart", "frames 100", "screen");
-		Assert.Contains("AlertUI/m_TitleLabel: Double your coins?", screens[0]);
+		string[] screens = GameOverScreens("screen", "tap ConfirmButton", "screen", "tap ConfirmButton", "tap GameOverMenu.ReturnMainMenu", "frames 200", "restart", "frames 100", "screen");
+		Assert.Contains("AlertUI/Title: Double your coins?", screens[0]);
 		int earned = RunTests.Number(screens[0], "m_LbCoinValue");
 		Assert.True(earned > 0, screens[0]);
 		Assert.Contains("coins: " + earned + "  ", screens[0]);

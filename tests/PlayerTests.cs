@@ -172,7 +172,9 @@ public class PlayerTests
 	public void LeftSwingsKillAnEnemy()
 	{
 		string[] screens = Play(SeasonedRider(false), Swings(80, SwingLeft));
-		Assert.Contains(screens, s => s.Contains("rider: AttackLeft") && Regex.IsMatch(s, "sounds: .*m_SwingSound"));
+		// Each swing is heard, not only the first (a sound left paused would only resume).
+		int heard = screens.Count(s => s.Contains("rider: AttackLeft") && Regex.IsMatch(s, "sounds: .*m_SwingSound"));
+		Assert.True(heard > 20, heard + " of " + screens.Count(s => s.Contains("rider: AttackLeft")) + " swings heard");
 		Assert.DoesNotContain(screens, s => s.Contains("rider: AttackRight"));
 		Assert.True(MostKills(screens) > 0);
 	}
@@ -201,7 +203,7 @@ public class PlayerTests
 	public void ASwipeDownAtFullManaCastsTheSpell()
 	{
 		// Swings keep enemies off while the mana fills; the last seconds are ridden without swinging, then the swipe down.
-		string[] screens = Play(SeasonedRider(false), Swings(70, SwingLeft, SwingRight).Concat(new[] { "frames 60", "screen", "drag 640 500 640 250 4", "screen", "frames 60", "screen" }));
+		string[] screens = Play(SeasonedRider(false), Swings(70, SwingLeft, SwingRight).Concat(new[] { "frames 60", "screen", "drag 640 500 640 250 4", "screen", "frames 60", "screen" }), 5);
 		string full = screens[screens.Length - 3], cast = screens[screens.Length - 2], after = screens[screens.Length - 1];
 		Assert.Contains("mana: 100", Rider(full));
 		Assert.DoesNotContain("spell:", Rider(full));

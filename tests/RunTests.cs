@@ -16,10 +16,10 @@ public class RunTests
 	static readonly string[] StartARun = { "frames 100", "tap MainWindow.ShowSettings", "frames 2", "tap TutorialToggle", "tap SettingsUI.Exit",
 		"tap SettingsUI.OnAnimationEnd", "tap MainWindow.StartGame", "tap StartGameUI.StartGame", "frames 600" };
 
-	/// <summary>Swipes right then left, again and again, for about this many seconds.</summary>
+	/// <summary>Swipes right then left, each drawn and held a moment before it is let go, again and again, for about this many seconds.</summary>
 	static IEnumerable<string> Swipes(int seconds)
 	{
-		return Enumerable.Range(0, seconds).SelectMany(i => new[] { "drag 300 360 900 360 4", "frames 9", "drag 900 360 300 360 4", "frames 9" });
+		return Enumerable.Range(0, seconds).SelectMany(i => new[] { "drag 300 360 900 360 900 360 6", "frames 1", "drag 900 360 300 360 300 360 6", "frames 1" });
 	}
 
 	/// <summary>The printed screens, without what the taps of buttons not shown printed before the first.</summary>
@@ -59,6 +59,8 @@ public class RunTests
 		Assert.Contains("state: WaitingResurrection", screens[0]);
 		Assert.Contains("state: GameOverMenu", screens[1]);
 		Assert.True(Number(screens[1], "m_LbKillValue") > 0, screens[1]);
+		// A blow through the neck beheads: its sound is heard.
+		Assert.Matches("sounds: .*m_BeheadSound", screens[0]);
 		Assert.Contains("state: Continue", screens[2]);
 	}
 
@@ -90,13 +92,13 @@ public class RunTests
 	public void ResurrectingWithNoGemOpensTheInAppWindowWhoseCloseBringsTheButtonsBack()
 	{
 		string output = Player.Play(Player.NewDataFolder(), Script(StartARun, new[] { "frames 4000", "tap ResButtonGO", "tap ResSkipButton", "tap InAppItem.Buy 5", "screen",
-			"tap AlertUI.Close", "tap ExitButton", "screen", "tap ResButtonGO", "tap ExitButton", "tap ResSkipButton", "frames 40", "screen" }));
+			"tap CloseButton", "tap ExitButton", "screen", "tap ResButtonGO", "tap ExitButton", "tap ResSkipButton", "frames 40", "screen" }));
 		string[] screens = Screens(output);
 		Assert.Contains("no active ResSkipButton", output);
 		Assert.DoesNotContain("no active ResButtonGO", output);
 		Assert.Contains("state: WaitingResurrection", screens[0]);
 		Assert.Contains("InAppUI/SmallGem/Name: Small Gem Package", screens[0]);
-		Assert.Contains("AlertUI/m_MessageLabel: The payment was not made", screens[0]);
+		Assert.Contains("AlertUI/Message: The payment was not made", screens[0]);
 		Assert.Contains("gems: 0", screens[0]);
 		Assert.DoesNotContain("InAppUI", screens[1]);
 		Assert.Contains("state: GameOverMenu", screens[2]);
@@ -144,12 +146,15 @@ public class RunTests
 			"tap MenuUI.ClosePauseMenu", "frames 45", "screen", "frames 105", "screen" })));
 		string at = Regex.Match(screens[0], @"at: \S+").Value;
 		Assert.Contains("state: Pause", screens[0]);
+		// The ride's sounds playing when the pause menu opened wait for the ride, and go on with it.
+		Assert.Contains("paused: ", screens[0]);
 		Assert.Contains("state: Pause", screens[1]);
 		Assert.Contains(at, screens[1]);
 		Assert.Contains("state: Pause", screens[2]);
 		Assert.Contains("  text: 2", screens[2]);
 		Assert.Contains("state: Continue", screens[3]);
 		Assert.DoesNotContain("  text: ", screens[3]);
+		Assert.DoesNotContain("paused: ", screens[3]);
 		Assert.DoesNotContain(at, screens[3]);
 	}
 

@@ -17,7 +17,9 @@ namespace UnityEngine
 
 	public sealed class AudioSource : Behaviour
 	{
-		bool m_Playing, m_Paused;
+		bool m_Playing;
+		/// <summary>Paused: Play goes on from here (the host prints the paused sources).</summary>
+		internal bool m_Paused;
 		public AudioClip clip;
 		public float volume = 1f;
 		public float pitch = 1f;

@@ -3,6 +3,7 @@
 // triggers are found by overlap each fixed step, and a Rigidbody only keeps the values it is given.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -147,7 +148,7 @@ namespace UnityEngine
 	{
 		public const int DefaultRaycastLayers = ~(1 << 2);
 		internal static readonly List<Collider> s_Colliders = new List<Collider>();
-		static HashSet<(Collider, Collider)> s_Touching = new HashSet<(Collider, Collider)>();
+		static List<(Collider, Collider)> s_Touching = new List<(Collider, Collider)>();
 
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
 		{
@@ -269,9 +270,13 @@ namespace UnityEngine
 			List<KeyValuePair<string, (Collider, Collider)>> messages = new List<KeyValuePair<string, (Collider, Collider)>>();
 			foreach ((Collider, Collider) pair in s_Touching)
 				if (!now.Contains(pair)) messages.Add(new KeyValuePair<string, (Collider, Collider)>("OnTriggerExit", pair));
-			foreach ((Collider, Collider) pair in now)
-				messages.Add(new KeyValuePair<string, (Collider, Collider)>(s_Touching.Contains(pair) ? "OnTriggerStay" : "OnTriggerEnter", pair));
-			s_Touching = now;
+			// The pairs in the order they began to touch, as the engine keeps its trigger pairs: so a collider's messages come
+			// from what entered it longest ago first and from the newest last.
+			HashSet<(Collider, Collider)> before = new HashSet<(Collider, Collider)>(s_Touching);
+			List<(Collider, Collider)> touching = s_Touching.Where(now.Contains).Concat(now.Where(pair => !before.Contains(pair))).ToList();
+			foreach ((Collider, Collider) pair in touching)
+				messages.Add(new KeyValuePair<string, (Collider, Collider)>(before.Contains(pair) ? "OnTriggerStay" : "OnTriggerEnter", pair));
+			s_Touching = touching;
 			foreach (KeyValuePair<string, (Collider, Collider)> m in messages)
 			{
 				Send(m.Value.Item1, m.Key, m.Value.Item2);
