@@ -170,10 +170,10 @@ public class AchievementBase
         }
         else if (m_Goal == GlobalVariables.AchievementGoal.TotalKill)
         {
+            m_StartValue = 0;
             for (int i = 0; i < GlobalVariables.m_AllData.m_StatisticData.m_TotalKilledEnemies.Length; i++)
             {
-                // Accumulates onto the existing m_StartValue instead of assigning it, so the
-                // result depends on what m_StartValue held before the call.
+                // Sums the kills of every enemy type into m_StartValue, starting from zero.
                 m_StartValue += GlobalVariables.m_AllData.m_StatisticData.m_TotalKilledEnemies[i];
             }
         }

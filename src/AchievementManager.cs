@@ -82,8 +82,6 @@ public class AchievementManager : MonoBehaviour
 			data.m_ActiveAchievementStartValues[i] = 0;
 			if (next != null)
 			{
-				// DetermineTheStartValue adds onto m_StartValue for kill goals, so it starts from 0.
-				next.m_StartValue = 0;
 				data.m_ActiveAchievementStartValues[i] = next.DetermineTheStartValue();
 			}
 		}
