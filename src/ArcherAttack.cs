@@ -30,6 +30,11 @@ public class ArcherAttack : AttackBase {
 		m_SpearNodeDefaultLocalRotation = m_SpearNode.localRotation;
 		m_SpearNodeDefaultLocalPosition = m_SpearNode.localPosition;
 	}
+	void OnDisable(){
+		// A coroutine stopped by deactivation never reaches its end, so clear its state here.
+		m_IsAttacking = false;
+		m_Spear.SetActive(true);
+	}
 	void LateUpdate(){
 		// Runs in LateUpdate so the spine rotation is applied after the animation has posed the
 		// bone this frame.
