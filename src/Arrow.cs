@@ -321,7 +321,7 @@ public class Arrow : MonoBehaviour
     /// </summary>
     void AttachToNode()
     {
-        if (m_TrailTransform.parent != null)
+        if (m_TrailTransform != null && m_TrailTransform.parent != null)
         {
             m_TrailTransform.parent = null;
             m_TrailTransform = null;
