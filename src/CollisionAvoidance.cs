@@ -246,6 +246,8 @@ public class CollisionAvoidance : MonoBehaviour
     {
         m_DistanceFromPlayer = (MY_TRANSFORM.position - m_PlayerTransform.position).sqrMagnitude;
 
+        m_EnemyBase.m_AvoidanceVector = Vector3.zero;
+
         // m_CollisionAvoidanceDistance is squared, matching the squared distance.
         if (m_DistanceFromPlayer <= m_CollisionAvoidanceDistance)
         {
@@ -351,7 +353,7 @@ public class CollisionAvoidance : MonoBehaviour
                 }
             }
             
-            // Assigned, not added, so this resets the total each frame; the near-enemy pushes are
+            // Assigned, not added, so the total starts from the player push; the near-enemy pushes are
             // then added on top, which is why the player avoidance must run first.
             m_EnemyBase.m_AvoidanceVector = m_AvoidanceVector * this.m_VectorMagnitudeFactor;
         }
