@@ -154,10 +154,10 @@ public class EnemyBase:MonoBehaviour
 	{
 		// The ray starts 2 units above the rider so it still hits the tile when the rider has sunk
 		// slightly below it; it reaches 50 units down and only tests the tile layer mask.
-		Physics.Raycast(MY_TRANSFORM.position+m_RaycastAdjustmentVector,Vector3.down,out m_HitInfo,m_RayLength,m_TileLayerMask);
+		bool isGroundHit=Physics.Raycast(MY_TRANSFORM.position+m_RaycastAdjustmentVector,Vector3.down,out m_HitInfo,m_RayLength,m_TileLayerMask);
 		// While jumping the ray still runs, so tile tracking stays current, but the rider is not
 		// snapped to the ground.
-		if(!m_IsJumping)
+		if(!m_IsJumping && isGroundHit)
 		{
 			m_RayHitPosition=m_HitInfo.point;
 			// Lifts the rider 0.025 units above the hit point so the model does not sit inside the
