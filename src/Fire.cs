@@ -17,6 +17,7 @@ public class Fire : MonoBehaviour
     public float m_BallRotationValue;
     public float m_Radius;
     private Vector3 m_Scale;
+    private bool m_IsStarted;
 
     public ParticleSystem m_FusionMain;
     private float _FusionMainStartSpeed;
@@ -95,6 +96,12 @@ public class Fire : MonoBehaviour
 
     private void Start()
     {
+        if (m_IsStarted)
+        {
+            return;
+        }
+        m_IsStarted = true;
+
         m_State = FireMassStates.None;
         MY_TRANSFORM = transform;
 
@@ -298,7 +305,10 @@ public class Fire : MonoBehaviour
     {
         // The ray starts 2 units above the ball, is 50 long and hits only tiles. The ball is then
         // placed half its radius above the hit.
-        Physics.Raycast(MY_TRANSFORM.position + m_RaycastAdjustmentVector, Vector3.down, out m_HitInfo, m_RayLength, m_TileLayerMask);
+        if (!Physics.Raycast(MY_TRANSFORM.position + m_RaycastAdjustmentVector, Vector3.down, out m_HitInfo, m_RayLength, m_TileLayerMask))
+        {
+            return;
+        }
 
         m_RayHitPosition = m_HitInfo.point;
         m_RayHitPosition.y += m_GroundClearange;

@@ -150,10 +150,12 @@ public class FireBall : MonoBehaviour
 			if (!m_IsFireWallActivated)
 			{
 				// Find the floor point where the fireball hits to floor and place the firewall particle there.
-				Physics.Raycast(MY_TRANSFORM.position + m_RaycastAdjustmentVector, Vector3.down, out m_HitInfo, m_RayLength, m_TileLayerMask);
-				// If nothing on the tile layer lies within 50 units below, m_HitInfo keeps its
-				// previous contents and the firewall is placed there.
-				MY_TRANSFORM.position = m_HitInfo.point;
+				// If nothing on the tile layer lies within 50 units below, the firewall stays where
+				// the fireball is.
+				if (Physics.Raycast(MY_TRANSFORM.position + m_RaycastAdjustmentVector, Vector3.down, out m_HitInfo, m_RayLength, m_TileLayerMask))
+				{
+					MY_TRANSFORM.position = m_HitInfo.point;
+				}
 
 				// Hide the fireball by inactivating the mesh renderer and stoping the particle.
 				MY_TRANSFORM.GetComponent<MeshRenderer>().enabled = false;
