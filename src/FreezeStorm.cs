@@ -281,10 +281,11 @@ public class FreezeStorm : MonoBehaviour
 
 	private void SetPositionToGround()
 	{
-		Physics.Raycast(MY_TRANSFORM.position + m_RaycastAdjustmentVector, Vector3.down, out m_HitInfo, m_RayLength, m_TileLayerMask);
-
-		m_RayHitPosition = m_HitInfo.point;
-		MY_TRANSFORM.position = m_RayHitPosition;
+		if (Physics.Raycast(MY_TRANSFORM.position + m_RaycastAdjustmentVector, Vector3.down, out m_HitInfo, m_RayLength, m_TileLayerMask))
+		{
+			m_RayHitPosition = m_HitInfo.point;
+			MY_TRANSFORM.position = m_RayHitPosition;
+		}
 	}
 
 	public void StartFX()
