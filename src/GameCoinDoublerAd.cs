@@ -93,7 +93,7 @@ public class GameCoinDoublerAd : AdBase
             GetReward();
         }
 
-        // The hide event ends the offer and lets a new one be triggered later.
+        // The hide event ends the offer; a new one can be triggered after a restart.
         if (GlobalVariables.m_IncentivizedAdHide)
         {
             GlobalVariables.m_IncentivizedAdHide = false;
@@ -168,9 +168,10 @@ public class GameCoinDoublerAd : AdBase
     {
         m_IsVideoStarting = false;
         _Executing = false;
+        _StartCoroutine = false;
         m_IsRefused = false;
 
-        // Only stops the delay coroutine; _StartCoroutine is left as it is.
+        // Stops the delay coroutine; _StartCoroutine is cleared above.
         OnDestroy();
     }
 

@@ -124,5 +124,8 @@ public class MenuJobsTests
 		Assert.DoesNotContain("AlertUI", screens[1]);
 		Assert.StartsWith("scene: MainMenu", screens[2]);
 		Assert.Contains("coins: " + 2 * earned + "  ", screens[2]);
+		// Refused, then the run restarted in place: the next game over offers the video again.
+		string[] again = GameOverScreens("tap CloseButton", "tap GameOverMenu.RestartGame", "frames 6000", "tap ResSkipButton", "frames 40", "screen");
+		Assert.Contains("AlertUI/Title: Double your coins?", again.Last());
 	}
 }
