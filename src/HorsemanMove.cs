@@ -181,6 +181,7 @@ public class HorsemanMove : MoveBase
 		CheckTraps();
 		CheckNearEnemies();
 		FindSuitablePositionOnRoadMap();
+		CheckIsJumpNeeded();
 		SetNewTargetPosition();
 		Move();
 	}
