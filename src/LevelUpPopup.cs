@@ -16,9 +16,9 @@ public class LevelUpPopup : MonoBehaviour {
 					
 					m_LblReward.text = LocalizationManager.GetLocalizedText(LocalizationManager.LocalizationKeys.InGameMenu_GameOver_LevelupPopup_Reward.ToString());
 					if(m_LblReward.text != string.Empty){
-							// This path shows only the per-level gem bonus. The fallback path
-							// below multiplies that bonus by m_LevelUpCount.
-							m_LblReward.text = m_LblReward.text.Replace("#i",GlobalVariables.m_AllData.m_PlayerData.m_BonusGemPerLevel.ToString());
+							// This path shows the per-level gem bonus multiplied by m_LevelUpCount,
+							// as the fallback path below does.
+							m_LblReward.text = m_LblReward.text.Replace("#i",(GlobalVariables.m_AllData.m_PlayerData.m_BonusGemPerLevel * GlobalVariables.m_AllData.m_PlayerData.m_LevelUpCount).ToString());
 					}else{
 							m_LblReward.text = "Reward :   " + GlobalVariables.m_AllData.m_PlayerData.m_BonusGemPerLevel * GlobalVariables.m_AllData.m_PlayerData.m_LevelUpCount;
 					}
