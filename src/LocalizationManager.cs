@@ -532,8 +532,8 @@ public static class LocalizationManager {
 		}
 	}
 	/// <summary>
-	/// Maps the device language onto a supported one. Any SystemLanguage value not listed,
-	/// including values separate from SystemLanguage.Chinese, ends up as English.
+	/// Maps the device language onto a supported one. Any SystemLanguage value not listed ends up
+	/// as English.
 	/// </summary>
 	static void GetSystemLanguage()
 	{
@@ -545,7 +545,7 @@ public static class LocalizationManager {
 			m_CurrentLanguage=SupportedLanguages.Turkish;
 		else if(_SystemLanguage==SystemLanguage.Russian)
 			m_CurrentLanguage=SupportedLanguages.Russian;
-		else if(_SystemLanguage==SystemLanguage.Chinese)
+		else if(_SystemLanguage==SystemLanguage.Chinese || _SystemLanguage==SystemLanguage.ChineseSimplified || _SystemLanguage==SystemLanguage.ChineseTraditional)
 			m_CurrentLanguage=SupportedLanguages.Chinese;
 		else if(_SystemLanguage==SystemLanguage.German)
 			m_CurrentLanguage=SupportedLanguages.German;

@@ -11,7 +11,7 @@ using System.Text;
 namespace UnityEngine
 {
 	public enum RuntimePlatform { WindowsPlayer, Android, IPhonePlayer }
-	public enum SystemLanguage { Chinese, English, French, German, Italian, Polish, Russian, Spanish, Turkish, Unknown }
+	public enum SystemLanguage { Chinese, English, French, German, Italian, Polish, Russian, Spanish, Turkish, ChineseSimplified, ChineseTraditional, Unknown }
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 	public enum DeviceOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, FaceUp, FaceDown }
