@@ -171,13 +171,13 @@ public class MainMenuManager : MonoBehaviour {
             LocalizationManager.GetLanguage(LocalizationManager.SupportedLanguages.Turkish);
         }
 
-        if (Input.GetKeyDown(KeyCode.R)) {
+        if (Debug.isDebugBuild && Input.GetKeyDown(KeyCode.R)) {
             DeleteRemoveAd();
             PlayerPrefs.DeleteKey("SelectedLanguage");
 
             Debug.Log("DeleteRemoveAd");
         }
-        if (Input.GetKeyDown(KeyCode.D)) {
+        if (Debug.isDebugBuild && Input.GetKeyDown(KeyCode.D)) {
             PlayerPrefs.DeleteAll();
             PlayerPrefs.DeleteKey("SelectedLanguage");
             LocalizationManager.GetLanguage(LocalizationManager.SupportedLanguages.English);

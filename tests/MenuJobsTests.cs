@@ -78,6 +78,10 @@ public class MenuJobsTests
 		string screen = Program.Screen();
 		Program.Command("tap AlertUI.Close");
 		Program.Command("tap InAppUI.Exit");
+		// The menu's keys that wipe the saved preferences are a debug build's only.
+		Program.Command("key D");
+		Program.Command("key R");
+		Assert.True(PlayerPrefs.HasKey("SelectedLanguage"));
 		Assert.Contains("AlertUI/Message: 25 Gems", screen);
 		Assert.Contains("gems: " + (gems + 25), screen);
 		Assert.Equal(bought + 1, PlayerPrefs.GetInt("6"));

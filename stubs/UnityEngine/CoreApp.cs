@@ -165,6 +165,8 @@ namespace UnityEngine
 		public static void Log(object message) { if (!Quiet) Console.Error.WriteLine(message); }
 		public static void LogWarning(object message) { if (!Quiet) Console.Error.WriteLine("Warning: " + message); }
 		public static void LogError(object message) { Console.Error.WriteLine("Error: " + message); }
+		/// <summary>The host plays a release build, as a shipped game is.</summary>
+		public static bool isDebugBuild { get { return false; } }
 	}
 
 	public class UnityException : Exception
