@@ -85,7 +85,7 @@ public class MarketItem : MonoBehaviour {
 	/// <summary>
 	/// Arrows and things like that is not a weapon or armor. This button is a different "Buy" button for this purposes.
 	/// </summary>
-	private float _BuyButtonDisabledAlpha;
+	private float _BuyButtonDisabledAlpha = 0.5f;
 	private float _BuyButtonDefaultAlpha = 1.0f;
 	public GameObject m_BuyButton2;
 	
