@@ -823,8 +823,8 @@ public class MissionTreacherousAmbush : MissionBase
 }
 
 /// <summary>
-/// Combo goal where any bow, fire mass, burning horseman or explosion kill wipes those counters
-/// instead of failing the mission. On that call the combo check is skipped.
+/// Combo goal where any bow, fire mass, burning horseman or explosion kill fails the mission.
+/// On that call the combo check is skipped.
 /// </summary>
 public class MissionUpRootingTheThorns : MissionBase
 {
@@ -842,17 +842,10 @@ public class MissionUpRootingTheThorns : MissionBase
 	{
 		m_CurrentCombo = GameStatistics.m_MaxComboKill;
 
-		// Because the counters are reset to zero here, the next call sees zero and the combo check
-		// can run again. The reset changes GameStatistics for every other reader too, including
-		// the bow-kill missions and the spell subtraction in MissionSpellCaster.
+		// The shared counters are only read here, so other missions reading GameStatistics see
+		// the same values.
 		if (GameStatistics.KillByBowCount + GameStatistics.KillByFireMassCount + GameStatistics.KillByBurningHorsemanCount + GameStatistics.KillByExplosion > 0) {
-			// KillAfterDamageTaken is cleared along with the others, even though it is not part of
-			// the condition above.
-			GameStatistics.KillAfterDamageTaken = 0;
-			GameStatistics.KillByBowCount = 0;
-			GameStatistics.KillByFireMassCount = 0;
-			GameStatistics.KillByBurningHorsemanCount = 0;
-			GameStatistics.KillByExplosion = 0;
+			MissionFail();
 		} else if (m_CurrentCombo >= m_ReqCombo) {
 			MissionComplete();
 		}
