@@ -147,9 +147,9 @@ public class GameCoinDoublerAd : AdBase
         rewardText = value.ToString();
         rewardText += " " + LocalizationManager.GetLocalizedText(LocalizationManager.LocalizationKeys.General_RewardType_Coin_Plural.ToString());
 
-        // Gem rewards are listed using singular or plural wording, and a gem value of 0 adds
-        // nothing.
-        if (MissionManager.m_MissionCompleted)
+        // Gem rewards, granted on a mission's first completion only, are listed using singular or
+        // plural wording, and a gem value of 0 adds nothing.
+        if (MissionManager.m_MissionCompleted && MissionManager.m_MissionItems[MissionManager.m_SelectedMissionIndex].m_NewlyCompleted)
         {
             if (MissionManager.m_MissionItems[MissionManager.m_SelectedMissionIndex].m_GemRewardValue == 1)
             {

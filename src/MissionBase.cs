@@ -182,14 +182,17 @@ public class MissionBase
 	}
 
 	/// <summary>
-	/// Coins and gems are granted on every completion, including replays; only the saved furthest
+	/// Coins are granted on every completion, including replays; gems, the saved furthest
 	/// index and m_NewlyCompleted depend on whether this index is new.
 	/// </summary>
 	public virtual void MissionComplete()
 	{
         Debug.Log("From Base :  Mission Complete......");
 		GlobalVariables.m_AllData.m_PlayerData.m_Inventory.m_Coins += GetCoinRewardValue();
-		GlobalVariables.m_AllData.m_PlayerData.m_Inventory.m_Gems  += GetGemRewardValue();
+		if(!PlayerPrefs.HasKey(MissionManager.m_LastMissionKey) || PlayerPrefs.GetInt(MissionManager.m_LastMissionKey) < m_MissionIndex)
+		{
+			GlobalVariables.m_AllData.m_PlayerData.m_Inventory.m_Gems  += GetGemRewardValue();
+		}
 
 		if(PlayerPrefs.HasKey(MissionManager.m_LastMissionKey))
 		{

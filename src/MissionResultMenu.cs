@@ -141,7 +141,8 @@ public class MissionResultMenu : MonoBehaviour {
 		
 		m_LbCoinValue.text += " " + LocalizationManager.GetLocalizedText (LocalizationManager.LocalizationKeys.General_RewardType_Coin_Plural.ToString ());
 
-		if (MissionManager.m_MissionCompleted) {
+		// Gems are granted only on a mission's first completion, so a replay shows coins only.
+		if (MissionManager.m_MissionCompleted && MissionManager.m_MissionItems [MissionManager.m_SelectedMissionIndex].m_NewlyCompleted) {
 			if (MissionManager.m_MissionItems [MissionManager.m_SelectedMissionIndex].GetGemRewardValue () != 0) {
 				// A single gem uses the singular word and more than one uses the plural. A gem
 				// reward of zero adds nothing to the label.
