@@ -35,18 +35,12 @@ public class MissionChasingTheSwarm : MissionBase {
 		m_CurrentCombo = GameStatistics.m_MaxComboKill;
 
 
-		// Such a kill does not fail the mission; the counters are zeroed instead, so the check
-		// applies per Execute call and the combo goal is tested again on a later call.
+		// Such a kill fails the mission; the shared counters are only read here, so other
+		// missions reading GameStatistics see the same values.
 		if(GameStatistics.KillByBowCount + GameStatistics.KillByFireMassCount + 
 		   GameStatistics.KillByBurningHorsemanCount + GameStatistics.KillByExplosion > 0)
 		{
-			// KillAfterDamageTaken is cleared here too, although it is not part of the check
-			// above.
-			GameStatistics.KillAfterDamageTaken    = 0;
-			GameStatistics.KillByBowCount          = 0;
-			GameStatistics.KillByFireMassCount     = 0;
-			GameStatistics.KillByBurningHorsemanCount = 0;
-			GameStatistics.KillByExplosion         = 0;
+			MissionFail();
 		}
 		else if(m_CurrentCombo >= m_ReqCombo)
 		{
