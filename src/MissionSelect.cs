@@ -97,6 +97,10 @@ public class MissionSelect : MonoBehaviour
                 }
             }
         }
+        else if (touchcount > 1)
+        {
+            m_TouchMoves.Clear();
+        }
     }
 
     /// <summary>
