@@ -90,6 +90,9 @@ public class MountedUnitMoveAnimationEvent : MonoBehaviour {
 	* This function will play steping sound
 	*----------------------------------------------------*/
     private void Grounded() {
+        if (m_HorseMoveSoundFx == null) {
+            return;
+        }
         m_HorseMoveSoundFx.PlayWithoutAnyRestriction();
     }
     private void Snort() {
