@@ -89,9 +89,9 @@ public class MusicManager : MonoBehaviour
             }
         }
 
-		// Reapplies the volume only when the music setting changes; this expects a current track
-		// to be set.
-		if (_PrevVolume != GlobalVariables.m_AllData.m_MusicVolume)
+		// Reapplies the volume only when the music setting changes; this waits until a current track
+		// is set.
+		if (m_CurrentMusic != null && _PrevVolume != GlobalVariables.m_AllData.m_MusicVolume)
 		{
             if (m_CurrentMusic.Equals(m_InGameMusic))
             {
@@ -112,7 +112,18 @@ public class MusicManager : MonoBehaviour
 	/// </summary>
 	public void FadeIn(AudioSource nextMusic)
 	{
-		m_PrevMusic = m_CurrentMusic;
+		if (_IsFading && m_NextMusic != null && nextMusic != m_NextMusic)
+		{
+            if (m_PrevMusic != null)
+            {
+                m_PrevMusic.Pause();
+            }
+            m_PrevMusic = m_NextMusic;
+		}
+		else
+		{
+            m_PrevMusic = m_CurrentMusic;
+		}
 		m_NextMusic = nextMusic;
         if (!m_NextMusic.isPlaying)
         {
@@ -124,6 +135,7 @@ public class MusicManager : MonoBehaviour
             }
 		  
             _IsFading = true;
+            _ElapsedTime = 0;
             m_NextMusic.volume = 0;
             m_NextMusic.Play();
 
