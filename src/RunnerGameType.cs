@@ -103,9 +103,9 @@ public class RunnerGameType : GameTypeBase
 
                     if (_ActivatedObstacleTransform == null)
                     {
-                        // When every pool is empty, returning here skips the remaining spawn
-                        // points and SetSpawnTime, which stops the spawn loop.
-                        return;
+                        // When every pool is empty, breaking here skips the remaining spawn
+                        // points but still reaches SetSpawnTime, so the spawn loop continues.
+                        break;
                     }
                     
                     _Obstacle = _ActivatedObstacleTransform.GetComponent<Obstacle>();
