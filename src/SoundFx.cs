@@ -38,12 +38,9 @@ public class SoundFx : MonoBehaviour
 	
 	void Start()
 	{
-		// Sources assigned in the inspector skip Initialize, which leaves the state sets null for
+		// Sources assigned in the inspector are kept; Initialize still builds the state sets for
 		// CheckGameStates.
-		if (m_AudioSources == null || m_AudioSources.Length == 0)
-		{
-			Initialize();
-		}
+		Initialize();
 	}
 	
 	void Initialize()
@@ -68,11 +65,11 @@ public class SoundFx : MonoBehaviour
 		
 		// Random choice collects child sources as well, so it has more than one source to pick
 		// from.
-		if (m_IsRecursively || m_IsRandomChoise)
+		if ((m_AudioSources == null || m_AudioSources.Length == 0) && (m_IsRecursively || m_IsRandomChoise))
 		{
 			m_AudioSources = gameObject.GetComponentsInChildren<AudioSource>();
 		}
-		else if (gameObject.GetComponent<AudioSource>() != null)
+		else if ((m_AudioSources == null || m_AudioSources.Length == 0) && gameObject.GetComponent<AudioSource>() != null)
 		{
 			m_AudioSources = new AudioSource[]{gameObject.GetComponent<AudioSource>()};
 		}
@@ -84,7 +81,7 @@ public class SoundFx : MonoBehaviour
 			m_DefaultVolume = 1f;
 		}
 		
-		// Setting this in the inspector leaves the state sets null; the sets are built only here.
+		// The state sets are built only here.
 		SetVolume();
 	}
 	
