@@ -195,8 +195,6 @@ public class SpawnManager : MonoBehaviour
             m_ActivatedEnemy.PreviousWPTransform = m_ActivatedEnemy.m_NextWP.m_NextWayPoints[0];
         }
 
-        m_ActivatedEnemy.SetEnemyPositionOnGround();
-        
         try
         {
             m_ActivatedEnemy.SetEnemyPositionOnGround();
@@ -207,8 +205,9 @@ public class SpawnManager : MonoBehaviour
 
         catch (UnityException e)
         {
-            e.ToString();
+            Debug.LogException(e);
             ObjectPool.AddTheEnemyToPool(m_ActivatedEnemy);
+            return null;
         }
 
         return m_Enemy;

@@ -165,6 +165,7 @@ namespace UnityEngine
 		public static void Log(object message) { if (!Quiet) Console.Error.WriteLine(message); }
 		public static void LogWarning(object message) { if (!Quiet) Console.Error.WriteLine("Warning: " + message); }
 		public static void LogError(object message) { Console.Error.WriteLine("Error: " + message); }
+		public static void LogException(Exception exception) { Console.Error.WriteLine("Exception: " + exception); }
 		/// <summary>The host plays a release build, as a shipped game is.</summary>
 		public static bool isDebugBuild { get { return false; } }
 	}
