@@ -275,8 +275,6 @@ public class WarriorGameType : GameTypeBase
                 _ActivatedEnemy.PreviousWPTransform = _ActivatedEnemy.m_NextWP.m_NextWayPoints[0];
             }
 
-            _ActivatedEnemy.SetEnemyPositionOnGround();
-
             try
             {
                 _ActivatedEnemy.SetEnemyPositionOnGround();
@@ -285,7 +283,7 @@ public class WarriorGameType : GameTypeBase
             }
             catch(UnityException e)
             {
-                e.ToString();
+                Debug.LogException(e);
                 ObjectPool.AddTheEnemyToPool(_ActivatedEnemy);
             }
         }
