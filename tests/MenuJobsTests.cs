@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The menu jobs of issue #6: achievements, the alert, the character window, the rider preview, in-app purchases, and
+/// The menu jobs: achievements, the alert, the character window, the rider preview, in-app purchases, and
 /// the game-over screen's social posts and coin-doubler video. Through the host program; in this process (the game
 /// SaveTests started) where the job needs a test's own call (a paid purchase).
 /// </summary>

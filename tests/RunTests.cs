@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The jobs of a run (issue #4), each through the host program as a player plays it: from the menu with the tutorial
+/// The jobs of a run, each through the host program as a player plays it: from the menu with the tutorial
 /// turned off in settings, the run starts; the rider rides, swings the sword (horizontal swipes), dies, resurrects and
 /// leaves through the game-over screen; a mission from the missions map ends by its own rule. Enemies come at random,
 /// so each script rides long enough for what it waits for; a dead rider waits (time stands still) for a button.
