@@ -60,13 +60,13 @@ public class ArcherAttackPreparation : AttackPreparationBase
 
     public void CheckRoadSpole()
     {
-        // Copies the next waypoint's vertical component into the runner's direction so only the
-        // pitch difference is compared; if the runner is on flat ground and the archer's road
-        // climbs, the angle grows by roughly the slope difference.
+        // Copies the next waypoint's vertical component into the runner's direction, so the
+        // pitch difference drops out and the angle compares the headings of the two roads, as in
+        // MageAttackPreparation: the archer throws only while the runner rides its road's way.
         m_PlayerForwardDirection = m_EnemyBase.m_PlayerController.m_PreviousWP.forward;
         m_PlayerForwardDirection.y = m_EnemyBase.m_NextWPTransform.forward.y;
 
-        // m_RoadSlopeThreshold is in degrees; zero demands identical pitch.
+        // m_RoadSlopeThreshold is in degrees; zero demands identical heading.
         if (Vector3.Angle(m_EnemyBase.m_NextWPTransform.forward, m_PlayerForwardDirection) <= m_RoadSlopeThreshold)
         {
             m_IsRoadSlopeConvenient = true;
