@@ -189,11 +189,6 @@ public class MissionBase
 	{
         Debug.Log("From Base :  Mission Complete......");
 		GlobalVariables.m_AllData.m_PlayerData.m_Inventory.m_Coins += GetCoinRewardValue();
-		if(!PlayerPrefs.HasKey(MissionManager.m_LastMissionKey) || PlayerPrefs.GetInt(MissionManager.m_LastMissionKey) < m_MissionIndex)
-		{
-			GlobalVariables.m_AllData.m_PlayerData.m_Inventory.m_Gems  += GetGemRewardValue();
-		}
-
 		if(PlayerPrefs.HasKey(MissionManager.m_LastMissionKey))
 		{
 			// The saved key only ever rises, so finishing an earlier mission never lowers the
@@ -212,6 +207,11 @@ public class MissionBase
 		{
 			m_NewlyCompleted = true;
 			PlayerPrefs.SetInt(MissionManager.m_LastMissionKey, m_MissionIndex);
+		}
+
+		if(m_NewlyCompleted)
+		{
+			GlobalVariables.m_AllData.m_PlayerData.m_Inventory.m_Gems  += GetGemRewardValue();
 		}
 
 		// Both flags are set together so the manager never sees complete and failed at once.
