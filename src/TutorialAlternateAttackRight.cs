@@ -28,8 +28,8 @@ public class TutorialAlternateAttackRight : TutorialStepBase
     /// </summary>
     TwpStates m_TwpState = TwpStates.None;
 
-    private string _TouchedSpriteName = "Orc Armor - Boots";
-    private string _UnTouchedSpriteName = "Orc Armor - Shoulders";
+    private string _TouchedSpriteName = "Touch_1";
+    private string _UnTouchedSpriteName = "Touch_0";
 
     private float _TwpDuration = 1f;
     private float _TwpDelay = 1f;
